@@ -1,0 +1,57 @@
+using StringLookup;
+
+namespace LookupStrings
+{
+    internal class AppBootstrap
+    {
+        public class ConstantStrings
+        {
+            public static string BasePrefix;
+
+            public static string FirstSegment;
+
+            public static string SecondSegment;
+
+            public static string ThirdSegment;
+
+            public static string FourthSegment;
+
+            public static string FifthSegment;
+
+            public static string SixthSegment;
+
+            public static string SeventhSegment;
+
+            public static string EighthSegment;
+
+            public static string NinthSegment;
+
+            public static string TenthSegment;
+
+            public static string EleventhSegment;
+
+            public static string TwelfthSegment;
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            static ConstantStrings()
+            {
+                BasePrefix = StringTable.ETISmH2hG(0);
+                FirstSegment = BasePrefix + StringTable.ETISmH2hG(26);
+                SecondSegment = BasePrefix + StringTable.ETISmH2hG(130);
+                ThirdSegment = BasePrefix + StringTable.ETISmH2hG(198);
+                FourthSegment = BasePrefix + StringTable.ETISmH2hG(278);
+                FifthSegment = BasePrefix + StringTable.ETISmH2hG(386);
+                SixthSegment = BasePrefix + StringTable.ETISmH2hG(466);
+                SeventhSegment = BasePrefix + StringTable.ETISmH2hG(538);
+                EighthSegment = BasePrefix + StringTable.ETISmH2hG(610);
+                NinthSegment = BasePrefix + StringTable.ETISmH2hG(710);
+                TenthSegment = BasePrefix + StringTable.ETISmH2hG(770);
+                EleventhSegment = BasePrefix + StringTable.ETISmH2hG(866);
+                TwelfthSegment = BasePrefix + StringTable.ETISmH2hG(974);
+            }
+
+        }
+
+    }
+
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using Accumulation;
+using StringLookup;
+
+namespace RpssReport
+{
+    internal class RpssModificationChecker
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool TryUpdateRpssThreshold()
+        {
+            string query = string.Empty;
+            SQLiteConnection connection = null;
+            SQLiteCommand command = null;
+            Quatevia.Pmsi.LamdaHad.Metier.Moteur.BooleenNbRPSSModifSup5Pourcent = false;
+            if (!Quatevia.Pmsi.LamdaHad.Metier.Rapport.GenerationRapport.CountNbRpssArchive())
+            {
+                return false;
+            }
+
+            double threshold = Accumulator.Allowance * 0.05;
+            try
+            {
+                string connectionString, message;
+                try
+                {
+                    connectionString = StringTable.ETISmH2hG(1396) + Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringTable.ETISmH2hG(1424);
+                    connection = new SQLiteConnection(connectionString);
+                    connection.Open();
+                    command = connection.CreateCommand();
+                    command.CommandText = StringTable.ETISmH2hG(1498);
+                    command.ExecuteNonQuery();
+                    query = StringTable.ETISmH2hG(1596);
+                    query = query+ StringTable.ETISmH2hG(1666) + StringTable.ETISmH2hG(1782) + StringTable.ETISmH2hG(1896);
+                    command.CommandText = query;
+                    command.ExecuteNonQuery();
+                    command.CommandText = StringTable.ETISmH2hG(1944);
+                    Accumulator.Premium = 0d;
+                    Accumulator.Premium = Convert.ToDouble(command.ExecuteScalar());
+                    if (Accumulator.Premium > threshold)
+                    {
+                        if (Quatevia.Pmsi.LamdaHad.Metier.Moteur.Finness5 != null && Quatevia.Pmsi.LamdaHad.Metier.Moteur.Finness5.Contains(Quatevia.Pmsi.LamdaHad.Metier.Moteur.ChaineNoFiness))
+                        {
+                            Quatevia.Pmsi.LamdaHad.Metier.Moteur.BooleenNbRPSSModifSup5Pourcent = false;
+                        }
+                        else
+                        {
+                            Quatevia.Pmsi.LamdaHad.Metier.Moteur.BooleenNbRPSSModifSup5Pourcent = true;
+                        }
+                    }
+
+                    return true;
+                }
+                catch (Exception errAll)
+                {
+                    message = StringTable.ETISmH2hG(2010) + StringTable.ETISmH2hG(2146);
+                    message = message + Environment.NewLine + Environment.NewLine + errAll.Message;
+                    System.Windows.Forms.MessageBox.Show(message, StringTable.ETISmH2hG(2204), 
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                    return false;
+                }
+
+            }
+            finally
+            {
+                if ((connection != null) && (connection.State == ConnectionState.Open))
+                {
+                    connection.Close();
+                }
+            }
+        }
+    }
+}
