@@ -1,0 +1,15 @@
+namespace Quatevia.Pmsi.Utils { class _a{} }
+namespace Quatevia.Pmsi.Exceptions { class _a{} }
+namespace Quatevia.Pmsi.Commun { class _a{} }
+namespace Quatevia.Pmsi.Commun.Ini { class _a{} }
+namespace StringLookup { class _a{} }
+namespace UtilPOP { class _a{} }
+namespace Quatevia.ePOP3 { class _a{} }
+namespace Quatevia.Common.ePmsiInfo { class _a{} }
+namespace GestionArchivePop { class _a{} }
+namespace QUATEVIA.API.PP.Commun.Utils { class _a{} }
+namespace Quatevia.Pmsi.LamdaHad.Metier.Cst { class _a{} }
+namespace GestionArchivePop { class ePOPArchive{} }
+namespace StringLookup { class StringTable{} }
+namespace Quatevia.ePOP3.Interface.Client { class EPOPClientConfiguration{} }
+namespace Quatevia.Pmsi.Commun.Ini { class IniFile{} }
