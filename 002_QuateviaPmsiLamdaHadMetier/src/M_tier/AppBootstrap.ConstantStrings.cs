@@ -4,6 +4,19 @@ namespace LookupStrings
 {
     internal class AppBootstrap
     {
+        /// <summary>
+        /// Numéros des étapes du moteur dans la barre de progression (Suivi.NbEtapes)
+        /// </summary>
+        public enum EtapeMoteur
+        {
+            RechercherDifferences = 5,
+            ImportFichiers = 6,
+            AnonymiserMedicaments = 8,
+            AnonymiserRpss = 9,
+            Sauvegarde = 11,
+            Rapport = 12
+        }
+
         public class ConstantStrings
         {
             public static string BasePrefix;

@@ -1643,6 +1643,39 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
 			get { return _finness5; }
 			set { _finness5 = value; }
 		}
+
+        /// <summary>
+        /// Le nom des archives et du répertoire de travail de l'itération en entrée (IN) et en sortie (OUT).
+        /// </summary>
+        public static string ChaineNomRepertoireEntreeIteration = "IN";
+        public static string ChaineNomRepertoireSortieIteration = "OUT";
+
+        /// <summary>
+        /// Le suffixe du fichier d'export (panier ePOP).
+        /// </summary>
+        public static string SuffixeExportZip = "zip";
+
+        /// <summary>
+        /// La date (aaaammjj) et l'heure (hhmmss) du jour.
+        /// </summary>
+        public static string DateJour { get { return DateTime.Now.ToString("yyyyMMdd"); } }
+        public static string HeureDuJour { get { return DateTime.Now.ToString("HHmmss"); } }
+
+        /// <summary>
+        /// Vrai si la période sélectionnée est celle du flux S (séjours complets).
+        /// </summary>
+        public static bool FullSej;
+
+        /// <summary>
+        /// Les tables HospPmsi de l'archive et de la mise à jour filtrée.
+        /// </summary>
+        public static string NomTableArchive = Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.Tables.HospPmsi;
+        public static string NomTableFiltre = Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.Tables.HospPmsiInterface;
+
+        /// <summary>
+        /// Le nom du fichier zip de la signature Datim.
+        /// </summary>
+        public static string FichierSgnDatim = "Signature.zip";
         #endregion
 
         #region Méthodes
@@ -1675,12 +1708,12 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         {
             try
             {
-                if (File.Exists(FileNames.allUsers))
+                if (File.Exists(Fic.allUsers))
                 {
                     string uppersystemdrive = string.Empty;
                     string lowersystemdrive = string.Empty;
-                    uppersystemdrive = GestionIni.Appli.Lit(FileNames.allUsers, Quatevia.Pmsi.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.Donnees.paramSQLite.US_VALEUR_CHEMIN);
-                    lowersystemdrive = GestionIni.Appli.Lit(FileNames.allUsers, Quatevia.Pmsi.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
+                    uppersystemdrive = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
+                    lowersystemdrive = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
                     if (lowersystemdrive == string.Empty)
                     {
                         PathRegistry.RecalculeRepertoire(uppersystemdrive);
@@ -1690,12 +1723,12 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                         PathRegistry.RecalculeRepertoire(uppersystemdrive, lowersystemdrive);
                     }
                 }
-                else if (File.Exists(FileNames.user))
+                else if (File.Exists(Fic.user))
                 {
                     string uppersystemd = string.Empty;
                     string lowersystemd = string.Empty;
-                    uppersystemd = GestionIni.Appli.Lit(FileNames.user, Quatevia.Pmsi.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.Donnees.paramSQLite.US_VALEUR_CHEMIN);
-                    lowersystemd = GestionIni.Appli.Lit(FileNames.user, Quatevia.Pmsi.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
+                    uppersystemd = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
+                    lowersystemd = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
                     if (lowersystemd == string.Empty)
                     {
                         PathRegistry.RecalculeRepertoire(uppersystemd);

@@ -30,6 +30,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         public static string BackupInPath = RepTravail + "SauvIN" + "\\";
         public static string SauvOut = RepTravail + "SauvOUT" + "\\";
         public static string FichCompOut = RepTravail + "FichCompOUT" + "\\";
+        // Les noms des fichiers de déploiement en entrée et en sortie, dans le nom des archives PAPRICA
+        public static string repDeploiementIn = "sif";
+        public static string repDeploiementOut = "sof";
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RecalculeRepertoire()

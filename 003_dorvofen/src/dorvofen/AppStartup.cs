@@ -24,7 +24,7 @@ namespace App.Startup
             if (createdNew)
             {
                 // Gestion de l'initialisation des répertoires
-                Rep.RecalculeRepertoire();
+                PathRegistry.RecalculeRepertoire();
                 if (!Moteur.InitialiseRepTravailSvg())
                 {
                     MessageBox.Show(StringTable.aVr1nVHDhWo7Kl0B8t.bi(2312));

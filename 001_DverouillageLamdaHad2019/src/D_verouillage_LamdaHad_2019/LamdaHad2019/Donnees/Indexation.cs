@@ -568,5 +568,54 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
             }
         }
 
+
+        // ------------------- création d'index des tables HospPmsi ------------------------------
+        /// <summary>
+        /// Création d'index sur la table HospPmsi de l'archive
+        /// </summary>
+        public static bool CreationIndexHospPmsiArchive()
+        {
+            return CreationIndexHospPmsi(paramSQLite.Tables.HospPmsi);
+        }
+
+        /// <summary>
+        /// Création d'index sur la table HospPmsiInterface de la mise à jour
+        /// </summary>
+        public static bool CreationIndexHospPmsiInterface()
+        {
+            return CreationIndexHospPmsi(paramSQLite.Tables.HospPmsiInterface);
+        }
+
+        private static bool CreationIndexHospPmsi(string nomTable)
+        {
+            SQLiteConnection cnn = null;
+            SQLiteCommand cmd = null;
+            try
+            {
+                try
+                {
+                    var connectionString = "Data Source=" + paramSQLite.baseSQLite + @";Version=3;pooling=false;datetimeformat=CurrentCulture";
+                    cnn = new SQLiteConnection(connectionString); cnn.Open();
+                    cmd = cnn.CreateCommand();
+
+                    cmd.CommandText = " CREATE INDEX IF NOT EXISTS idx" + nomTable + "1 on " + nomTable + "(NumSej, HashNumSej); ";
+                    cmd.ExecuteNonQuery();
+                }
+                catch (Exception e)
+                {
+                    string msg = "Erreur à la création d'index SQLite sur la table " + nomTable;
+                    msg = msg + Environment.NewLine + Environment.NewLine;
+                    msg += e.Message;
+                    MessageBox.Show(msg, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return false;
+                }
+            }
+            finally
+            {
+                if (cmd != null) cmd.Dispose();
+                if (cnn != null) cnn.Close();
+            }
+            return true;
+        }
     }
 }

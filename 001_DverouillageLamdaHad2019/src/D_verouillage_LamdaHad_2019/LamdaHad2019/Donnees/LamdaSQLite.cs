@@ -27,6 +27,15 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
         public static string connectionSQLiteNew = baseSQLite + @";Version=3;New=True;datetimeformat=CurrentCulture";
 
+        // début de la chaîne de connexion, suivi de connectionSQLite
+        public const string StringConnexion = "Data Source=";
+
+        // section et clé du fichier ini qui donnent le répertoire de travail (US) et celui des sauvegardes (DS)
+        public const string US_VARIABLE_CHEMIN = "REPERTOIRES";
+        public const string US_VALEUR_CHEMIN = "TRAVAIL";
+        public const string DS_VARIABLE_CHEMIN = "REPERTOIRES";
+        public const string DS_VALEUR_CHEMIN = "SAUVEGARDE";
+
         // méthode de recalcul de la connexion à la base SQLite
         public static string RecalculeCheminBase()
         {

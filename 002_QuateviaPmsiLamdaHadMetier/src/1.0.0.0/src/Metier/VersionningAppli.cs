@@ -30,7 +30,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             try
             {
                 //Calcul de la signature de tous les executables du projet
-                signatureGlobaleProjet = UtilPOP.ControlIntegrite.CalculVersion(list);
+                signatureGlobaleProjet = new Quatevia.Pmsi.Lamda.Metier.Archive.Signature().CalculVersion(list);
             }
             catch (Exception ex)
             {

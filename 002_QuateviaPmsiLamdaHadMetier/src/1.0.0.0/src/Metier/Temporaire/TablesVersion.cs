@@ -28,7 +28,7 @@ namespace ApplicationIntegrity
             try
             {
                 //Calcul de la signature de tous les executables du projet
-                return UtilPOP.ControlIntegrite.CalculVersion(list);
+                return new Quatevia.Pmsi.Lamda.Metier.Archive.Signature().CalculVersion(list);
             }
             catch (Exception ex)
             {

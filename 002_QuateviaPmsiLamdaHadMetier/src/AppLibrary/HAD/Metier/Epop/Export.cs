@@ -213,7 +213,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
                 // Tri du tableau pour calcul de l'id archive
                 Array.Sort(Dir);
 
-                Moteur.ChaineSignatureDatim = ControlIntegrite.CalculVersion(Dir);
+                Moteur.ChaineSignatureDatim = new Quatevia.Pmsi.Lamda.Metier.Archive.Signature().CalculVersion(Dir);
 
                 swSignature.WriteLine(Moteur.ChaineSignatureDatim);
 

@@ -39,7 +39,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Archive
 			if(sNomSignRef == null || sNomSignRef.Length!=32)
 			{ throw new ArgumentNullException(sNomSignRef,"Le hash passé en argument est null ou de taille différente de 32 ! !"); }
 			
-			string sHashCalcul = ControlIntegrite.CalculVersion(sListFic);
+			string sHashCalcul = CalculVersion(sListFic);
 			return sNomSignRef == sHashCalcul;
 		}
 

@@ -9,7 +9,7 @@ using Quatevia.ePOP3;
 using Quatevia.ePOP3.Interface.Client;
 using Quatevia.Pmsi.Commun.Ini;
 using Quatevia.Pmsi.Utils;
-using Quatevia.Pmsi.LamdaHad.Metier.Cst;
+using Globales = Quatevia.Pmsi.Paprica.Cst.Globales;
 using Quatevia.Pmsi.LamdaHad.Metier.Archive;
 using Quatevia.Pmsi.LamdaHad.Metier.Versionnalisation;
 using Quatevia.Pmsi.LamdaHad.Metier.Epop;
@@ -255,7 +255,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
         {
             try
             {
-                Moteur.FicGuideUtilisation = Rep.Doc + @"\GuideUtilisation.pdf";
+                Moteur.FicGuideUtilisation = PathRegistry.Doc + @"\GuideUtilisation.pdf";
                 System.Diagnostics.Process.Start(Moteur.FicGuideUtilisation);
             }
             catch
@@ -367,14 +367,14 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
                         else
                         {
                             Moteur.BooleenTraitementOK = false;
-                            string msg = "Le traitement n'a pas pu aboutir. Pour plus d'informations consultez LAMDA_HAD_SUIVI.txt dans le dossier : \n" + Rep.Demarrage;
+                            string msg = "Le traitement n'a pas pu aboutir. Pour plus d'informations consultez LAMDA_HAD_SUIVI.txt dans le dossier : \n" + PathRegistry.Demarrage;
                             MessageBox.Show(msg, "QUATEVIA", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
                     else
                     {
                         Moteur.BooleenTraitementOK = false;
-                        string msg = "Le traitement n'a pas pu aboutir. Pour plus d'informations consultez LAMDA_HAD_SUIVI.txt dans le dossier : \n" + Rep.Demarrage;
+                        string msg = "Le traitement n'a pas pu aboutir. Pour plus d'informations consultez LAMDA_HAD_SUIVI.txt dans le dossier : \n" + PathRegistry.Demarrage;
                         MessageBox.Show(msg, "QUATEVIA", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Moteur.BooleenTraitementOK = false;
                     }
@@ -476,7 +476,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
                         string s_tempNomFicDest = dialogue.SelectedPath + @"\";
 
                         // Avertissement si le dossier choisi est dans le dossier de demarrage
-                        if (s_tempNomFicDest.StartsWith(Rep.Demarrage) == true)
+                        if (s_tempNomFicDest.StartsWith(PathRegistry.Demarrage) == true)
                         {
                             MessageBox.Show("Vous devez sélectionner un dossier sur un disque amovible.", titre, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
@@ -808,7 +808,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
             //Fenetre de dialogue
             MessageBox.Show("Consulter le fichier 'newCH.txt' dans 'Explorer' / 'Wks'", "Fonctionnalité non disponible", MessageBoxButtons.OK, MessageBoxIcon.Information);
             //On ouvre le fichier dans un explorateur windows explorateur
-            OuvrirFichierAccessoire(Rep.Wks + @"\newCH.txt");
+            OuvrirFichierAccessoire(PathRegistry.WorkspaceFolder + @"\newCH.txt");
 
         }
         #endregion
@@ -874,7 +874,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
             try
             {
                 // recuperation name, verif coherence
-               if(!RecupArchive.RecuperationEntreePAPRICA(ref fileInfoEltZip, ref fileInfoEltTxt)) // Met a jour les fichiers 
+               if(!RecupArchive.RecuperationEntreePAPRICA(out fileInfoEltZip, out fileInfoEltTxt)) // Met a jour les fichiers 
                 {
                     retour = "Le nom du fichier d'entrée à PAPRICA est incorrect." + Environment.NewLine + "Il ne peut pas être récupéré.<br>" ;
                     return retour;
