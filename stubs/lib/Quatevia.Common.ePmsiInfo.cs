@@ -1,6 +1,7 @@
 // Stand-in for the e-PMSI signature service (Quatevia.Common.ePmsiInfo): the service is not rebuilt; the signature
 // recorded for a FINESS and a file type is read from <folder>\<FINESS>_<type>.sgn, first line, where <folder> is the
-// DossierSignaturesEpmsi setting of the program's configuration.
+// DossierSignaturesEpmsi setting of the program's configuration. A FINESS known to the folder (some <FINESS>_*.sgn)
+// but with no sending of that type answers "0000000"; a FINESS unknown to it fails.
 using System;
 using System.Configuration;
 using System.IO;
@@ -23,6 +24,11 @@ namespace Quatevia.Common.ePmsiInfo
         {
             string dossier = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["DossierSignaturesEpmsi"] ?? string.Empty);
             string fichier = Path.Combine(dossier, parametres.Finess + "_" + parametres.TypeFichier + ".sgn");
+            if (!File.Exists(fichier) && Directory.Exists(dossier) && Directory.GetFiles(dossier, parametres.Finess + "_*.sgn").Length > 0)
+            {
+                SignatureDatim = "0000000";
+                return;
+            }
             if (!File.Exists(fichier))
                 throw new InvalidOperationException("e-PMSI ne connaît pas d'envoi " + parametres.TypeFichier + " pour le FINESS " + parametres.Finess);
             using (StreamReader lecteur = new StreamReader(fichier))

@@ -133,11 +133,18 @@ namespace QUATEVIA.API.PP.Commun.Utils
         public string ZipFileName { get; set; }
         public string OutputFolder { get; set; }
 
+        /// <summary>
+        /// Compresse les fichiers du dossier (sauf le zip lui-même, qui peut s'y trouver)
+        /// </summary>
         public void ZipFolder()
         {
             if (File.Exists(ZipFileName))
                 File.Delete(ZipFileName);
-            ZipFile.CreateFromDirectory(FolderToZip, ZipFileName);
+            string zip = Path.GetFullPath(ZipFileName);
+            string[] fichiers = Directory.GetFiles(FolderToZip, "*", SearchOption.AllDirectories);
+            using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                foreach (string fichier in fichiers.Where(f => Path.GetFullPath(f) != zip))
+                    archive.CreateEntryFromFile(fichier, fichier.Substring(FolderToZip.Length).TrimStart('/', '\\').Replace('\\', '/'));
         }
 
         public void Unzip()

@@ -2034,15 +2034,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                 // Initialisation et lecture du fichier Ini.
                 IniFile iniParam = new IniFile(FichierConfigLamdaHad);
 
-                ChaineIntitulePeriode = iniParam.Lit("PERIODE", "INTITULE_PERIODE");
+                ChaineIntitulePeriode = iniParam.Lit("AppParams", "IntituleMoisEnCours");
 
-                ChaineAnnee = iniParam.Lit("PERIODE", "ANNEE");
+                ChaineAnnee = iniParam.Lit("AppParams", "AnneeEnCours");
 
-                ChainePeriode = iniParam.Lit("PERIODE", "PERIODE");
+                ChainePeriode = iniParam.Lit("AppParams", "MoisEnCours");
 
-                DossSauvPaprica = iniParam.Lit("AUTRES", "DOSSIER_SAUVEGARDE");
+                DossSauvPaprica = iniParam.Lit("AppParams", "DossierSauvegardePaprica");
 
-                FichierSignatureArchiveEpmsi = iniParam.Lit("AUTRES", "FICHIER_SIGNATURE_ARCHIVE");
+                FichierSignatureArchiveEpmsi = iniParam.Lit("DossierFichiers", "ArchiveEpmsi");
 
                 return true;
             }

@@ -187,7 +187,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
             }
             else
             {
-                string[] arrSofinast = Directory.GetFiles(sRepertoireRechercheSauvegarde, finessTrait + "*.zip");
+                string[] arrSofinast = Directory.GetFiles(sRepertoireRechercheSauvegarde, finessTrait + "*" + Moteur.ChaineNomRepertoireEntreeIteration + ".zip");
                 if (arrSofinast.Length == 0)
                 {
                     throw new RepertoireVideException("Aucune archive PEMSI trouvé dans le dossier de sauvegarde " + sRepertoireRechercheSauvegarde);

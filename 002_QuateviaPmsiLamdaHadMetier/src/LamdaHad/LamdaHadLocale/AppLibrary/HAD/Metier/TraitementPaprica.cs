@@ -20,7 +20,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             try
             {
                 Process Process1 = new Process();
-                ProcessStartInfo info = new ProcessStartInfo(Moteur.CheminPaprica);
+                ProcessStartInfo info = new ProcessStartInfo(Moteur.CheminPaprica + Constants.App.nomFichierExecutablePaprica);
 
                 Process1.StartInfo = info;
                 Process1.Start();

@@ -628,7 +628,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
         /// <param name="e"></param>
         private void btnRecupSignature_Click(object o, EventArgs e)
         {
-            Metier.GestionSignature.RecupererFichierSignature("Dev_QUATEVIA_EPMSI_2011_14000_RL_05_2011_06_29.txt");
+            Metier.GestionSignature.RecupererFichierSignature("ANO");
         }
         #endregion
 
