@@ -501,7 +501,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
                             MessageBox.Show("Attention, un fichier du même nom existe déjà sur ce dossier. Il va être écrasé par le nouveau fichier à exporter.", titre, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         }
 
-                        if (Export.ExportBasket(s_tempNomFicDest,Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierExport))
+                        if (Export.ExportBasket(sTempNomFicDest,Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierExport))
                         {
                          
                             MessageBox.Show("Un fichier '" + s_tempNomExp.Substring(1, s_tempNomExp.Length - 1) + "' d'export à l'QUATEVIA a été généré dans le dossier :\n" + s_tempNomFicDest, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);

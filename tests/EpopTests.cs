@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using Quatevia.Pmsi.LamdaHad.Metier;
+using Quatevia.Pmsi.LamdaHad.Metier.Epop;
+using Quatevia.Pmsi.LamdaHad.UI.WinForm;
+using Xunit;
+
+namespace QuateviaHad.Tests
+{
+    /// <summary>
+    /// Exporter et Envoyer à l'QUATEVIA : le panier ePOP qui porte le fichier d'export du traitement
+    /// </summary>
+    public class EpopTests
+    {
+        private static string PrepareExport(bool traitementReussi)
+        {
+            string donnees = Environnement.Demarre();
+            Environment.SetEnvironmentVariable("HOME", donnees);
+            Moteur.FichierExport = donnees + "/310000007N001T002201912.ano_rapss.zip";
+            File.WriteAllText(Moteur.FichierExport, "export");
+            Moteur.BooleenTraitementOK = traitementReussi;
+            Moteur.BooleenTraitementReussi = traitementReussi;
+            return donnees;
+        }
+
+        private static void AssertPanierContientExport(string panier)
+        {
+            using (ZipArchive zip = ZipFile.OpenRead(panier))
+                Assert.Equal(new[] { Path.GetFileName(Moteur.FichierExport) }, zip.Entries.Select(e => e.FullName).ToArray());
+        }
+
+        [Fact]
+        public void ExporterEcritLePanierAuCheminQueConstruitLaFenetre()
+        {
+            string donnees = PrepareExport(true);
+            string panier = donnees + "/cle/" + "310000007N001T002201912." + Moteur.SuffixeExportZip;
+
+            Assert.True(Export.ExportBasket(panier, Moteur.FichierExport));
+
+            AssertPanierContientExport(panier);
+        }
+
+        [Fact]
+        public void EnvoyerDeposeLePanierAuPointDeReception()
+        {
+            string donnees = PrepareExport(true);
+            string reception = donnees + "/LAMDA-HAD/ePOP-reception";
+            Directory.CreateDirectory(reception);
+
+            using (frTraitement fenetre = new frTraitement())
+            using (FermeBoites boites = new FermeBoites())
+            {
+                fenetre.LancerEpop();
+                Assert.Empty(boites.Textes);
+            }
+
+            AssertPanierContientExport(Directory.GetFiles(reception).Single());
+        }
+
+        [Fact]
+        public void SansPointDeReceptionOuAvantTraiterRienNePart()
+        {
+            PrepareExport(true);
+            using (frTraitement fenetre = new frTraitement())
+            using (FermeBoites boites = new FermeBoites())
+            {
+                fenetre.LancerEpop();
+                Moteur.BooleenTraitementOK = false;
+                Moteur.BooleenTraitementReussi = false;
+                foreach (string gestionnaire in new[] { "btEnvoyer_Click", "btnExporter" })
+                    typeof(frTraitement).GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(fenetre, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "QUATEVIA", "", "QUATEVIA" }, boites.Textes);
+            }
+        }
+    }
+}
