@@ -21,6 +21,7 @@ namespace QuateviaHad.Tests
             string donnees = Path.Combine(Path.GetTempPath(), "lamdahad-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(donnees);
             PathRegistry.Demarrage = Programme;
+            PathRegistry.Doc = Programme + "doc\\";
             PathRegistry.AppData = donnees + "/Quatevia_Limads";
             PathRegistry.RecalculeRepertoire();
             Xunit.Assert.True(Moteur.InitialiseRepTravailSvg());
