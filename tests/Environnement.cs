@@ -16,9 +16,16 @@ namespace QuateviaHad.Tests
     {
         public static readonly string Programme = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
 
+        /// <summary>
+        /// Le dossier de données, un seul par exécution : les chemins de Fic sont fixés au premier accès, comme dans le programme
+        /// </summary>
+        public static readonly string Donnees = Path.Combine(Path.GetTempPath(), "lamdahad-tests-" + Guid.NewGuid().ToString("N"));
+
+        public static readonly string Exemple = Path.GetFullPath(Programme + "../../../data/sample") + "/";
+
         public static string Demarre()
         {
-            string donnees = Path.Combine(Path.GetTempPath(), "lamdahad-tests-" + Guid.NewGuid().ToString("N"));
+            string donnees = Donnees;
             Directory.CreateDirectory(donnees);
             PathRegistry.Demarrage = Programme;
             PathRegistry.Doc = Programme + "doc\\";

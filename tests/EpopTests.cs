@@ -19,6 +19,8 @@ namespace QuateviaHad.Tests
         {
             string donnees = Environnement.Demarre();
             Environment.SetEnvironmentVariable("HOME", donnees);
+            if (Directory.Exists(donnees + "/LAMDA-HAD/ePOP-reception"))
+                Directory.Delete(donnees + "/LAMDA-HAD/ePOP-reception", true);
             Moteur.FichierExport = donnees + "/310000007N001T002201912.ano_rapss.zip";
             File.WriteAllText(Moteur.FichierExport, "export");
             Moteur.BooleenTraitementOK = traitementReussi;

@@ -15,7 +15,7 @@ namespace QuateviaHad.Tests
     public class LancerPapricaTests
     {
         // Le FINESS du paprica.exe.config livré
-        private const string Finess = "310000007";
+        private const string Finess = "310784566";
 
         private static readonly string[] SuffixesEntree = { "_RpssInterfaceTrie.tmp", "_ANOHOSPINTER.cor", "_HospPmsiInter.tmp" };
         private static readonly string[] SuffixesSortie = { ".cor", "_Leg.cor", "_STACostea.cor", "_TRA.cor", "_AnoInter.cor", "_EHPAINTER.cor", "_MEDANOINTER.cor" };
@@ -52,8 +52,12 @@ namespace QuateviaHad.Tests
             string programme = PrepareProgramme(donnees, true);
 
             DateTime avant = DateTime.Now.AddSeconds(-1);
-            Assert.True(TraitementPaprica.LancerPaprica());
-            Assert.True(TraitementPaprica.RecupSauvegarde());
+            using (FermeBoites boites = new FermeBoites())
+            {
+                Assert.True(TraitementPaprica.LancerPaprica());
+                Assert.True(TraitementPaprica.RecupSauvegarde());
+                Assert.Empty(boites.Textes);
+            }
             DateTime apres = DateTime.Now;
 
             // La sauvegarde nouvelle : son FINESS et sa date
@@ -68,7 +72,8 @@ namespace QuateviaHad.Tests
 
             // Traiter la dézippe : les fichiers remis à PAPRICA dans SauvIN, ceux qu'il rend dans SauvOUT
             Moteur.ChaineNomFichierSauvegardeRecherche = donnees + "/" + Finess + ".sif.sof.";
-            Assert.True(TraitementPaprica.RecuperationMiseAjour());
+            using (new FermeBoites())
+                Assert.True(TraitementPaprica.RecuperationMiseAjour());
             foreach (string suffixe in SuffixesEntree)
                 Assert.Equal("contenu de " + suffixe + "\r\n", File.ReadAllText(PathRegistry.SauvInMiseAjour + Finess + "N001T002" + suffixe));
             foreach (string suffixe in SuffixesSortie)

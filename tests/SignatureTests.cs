@@ -15,6 +15,9 @@ namespace QuateviaHad.Tests
         {
             string donnees = Environnement.Demarre();
             Environment.SetEnvironmentVariable("HOME", donnees);
+            foreach (string dossier in new[] { donnees + "/LAMDA-HAD/epmsi", PathRegistry.Sign })
+                if (Directory.Exists(dossier))
+                    Directory.Delete(dossier, true);
             Directory.CreateDirectory(donnees + "/LAMDA-HAD/epmsi");
             File.WriteAllText(donnees + "/LAMDA-HAD/epmsi/" + finess + "_" + type + ".sgn", signature + "\n");
             Moteur.ChaineNoFiness = finess;

@@ -1,15 +1,15 @@
 // Stand-in for PAPRICA, the host program that LAMDA-HAD starts from its "Lancer PAPRICA" button
 // (TraitementPaprica.LancerPaprica runs <program folder>\Paprica\paprica.exe and waits for it to end). PAPRICA itself
 // is not rebuilt: this plain program takes the PMSI files of one establishment from the folder named by its
-// DossierPmsi setting (paprica.exe.config, environment variables expanded) and leaves a new backup set in the
-// Sauvegarde folder beside the program (..\Sauvegarde from its own folder), as TraitementPaprica.RecupSauvegarde and
-// RecuperationMiseAjour read it:
+// DossierPmsi setting (paprica.exe.config, environment variables expanded, subfolders searched too) and leaves a new
+// backup set in the Sauvegarde folder beside the program (..\Sauvegarde from its own folder), as
+// TraitementPaprica.RecupSauvegarde and RecuperationMiseAjour read it:
 //   <FINESS>.sau.had.<aaaammjjhhmmss>.bdd     zip of the files PAPRICA hands back (RAPSS, LEG, STA, TRA, ANO, EHPA,
 //                                             MED), unzipped by LAMDA-HAD into SauvOUT\Mise A jour
 //   <FINESS>.sau.had.<aaaammjjhhmmss>.udm.in  zip of the files it was given (RPSS, ANO-HOSP, HOSP-PMSI), unzipped
 //                                             into SauvIN\Mise A jour
-// The FINESS is the Finess setting. The PMSI files are taken under the names Moteur.InitFichiers reads them:
-// <FINESS>N001T002<suffix>. It ends with 0 when the backup set is written, 1 otherwise.
+// The FINESS is the Finess setting. The PMSI files are taken under the names Moteur.InitFichiers reads them,
+// <FINESS>N001T002<suffix>; those missing are left out. It ends with 0 when the backup set is written, 1 otherwise.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -94,15 +94,18 @@ namespace Quatevia.Pmsi.Paprica
         }
 
         /// <summary>
-        /// Les fichiers PMSI du FINESS présents dans le dossier, parmi ceux des suffixes donnés
+        /// Les fichiers PMSI du FINESS présents dans le dossier ou ses sous-dossiers, parmi ceux des suffixes donnés
+        /// (pour un même nom, le plus récent)
         /// </summary>
         private static List<string> Fichiers(string dossier, string finess, string[] suffixes)
         {
             List<string> trouves = new List<string>();
+            string[] presents = Directory.GetFiles(dossier, "*", SearchOption.AllDirectories);
             foreach (string suffixe in suffixes)
             {
                 string nom = finess + Racine + suffixe;
-                string fichier = Directory.GetFiles(dossier).FirstOrDefault(f => string.Equals(Path.GetFileName(f), nom, StringComparison.OrdinalIgnoreCase));
+                string fichier = presents.Where(f => string.Equals(Path.GetFileName(f), nom, StringComparison.OrdinalIgnoreCase))
+                                         .OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault();
                 if (fichier != null)
                     trouves.Add(fichier);
                 else

@@ -24,7 +24,7 @@ namespace StringLookup
             "e-POP3.exe",
             "M7",
             "004",
-            "2019",
+            "2024",
             "1.0",
             "2.0",
         };

@@ -11,7 +11,7 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
         public const string nomBaseSQLite = "LamdaHad.s3db";
 
         // nom du répertoire de la base sqlite
-        public const string repBaseSQLite = @"sys\bd\";
+        public const string repBaseSQLite = @"BD\";
 
         // répertoire de travail
         static private string _repTravail;
