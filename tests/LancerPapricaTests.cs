@@ -21,12 +21,12 @@ namespace QuateviaHad.Tests
         private static readonly string[] SuffixesSortie = { ".cor", "_Leg.cor", "_STACostea.cor", "_TRA.cor", "_AnoInter.cor", "_EHPAINTER.cor", "_MEDANOINTER.cor" };
 
         /// <summary>
-        /// Un dossier du programme propre au test, réglé comme frTraitement le règle : Paprica\ (avec ou sans
-        /// paprica.exe) et Sauvegarde\ vide
+        /// Un dossier du programme neuf, réglé comme frTraitement le règle : Paprica\ (avec ou sans paprica.exe) et
+        /// Sauvegarde\ vide
         /// </summary>
         private static string PrepareProgramme(string donnees, bool avecPaprica)
         {
-            string programme = donnees + "/programme";
+            string programme = donnees + "/programme-" + Guid.NewGuid().ToString("N");
             Directory.CreateDirectory(programme + "/Paprica");
             Directory.CreateDirectory(programme + "/Sauvegarde");
             if (avecPaprica)
