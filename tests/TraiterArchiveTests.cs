@@ -15,7 +15,7 @@ namespace QuateviaHad.Tests
         /// <summary>
         /// Ce que la fenêtre enregistre quand l'utilisateur choisit période, année, dossier et archive, puis ce qu'elle lit au démarrage
         /// </summary>
-        public static void ChoisitLExemple(string dossierSauvegardes)
+        internal static void ChoisitLExemple(string dossierSauvegardes)
         {
             Environnement.Demarre();
             IniFile ini = new IniFile(Moteur.FichierConfigLamdaHad);

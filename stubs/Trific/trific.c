@@ -25,7 +25,9 @@
  *     les lignes trop courtes pour une clé (elles ne vont pas dans le fichier
  *     trié) et les erreurs de script ou de fichier ;
  *   - une ligne vide ou commençant par # est ignorée ; les chemins peuvent
- *     employer \ ou /.
+ *     employer \ ou / ;
+ *   - une marque d'ordre des octets UTF-8 en tête du script ou du fichier à
+ *     trier est ignorée (elle est recopiée en tête du fichier trié).
  *
  * Valeur rendue : 0 si tout va bien, 1 script illisible ou incomplet,
  * 2 fichier d'entrée illisible, 3 fichier trié impossible à écrire,
@@ -576,6 +578,7 @@ static int Trie(const Script *s, unsigned long long *tailleSortie)
     size_t i;
     int k;
     int rejets = 0;
+    int marque = 0;
 
     snprintf(entree, sizeof entree, "%s", s->entree);
     snprintf(sortie, sizeof sortie, "%s", s->sortie);
@@ -587,6 +590,14 @@ static int Trie(const Script *s, unsigned long long *tailleSortie)
     {
         Rejet("Fichier à trier illisible : %s (%s)", s->entree, strerror(errno));
         return 2;
+    }
+
+    /* une marque d'ordre des octets UTF-8 en tête de fichier n'appartient pas à la première ligne :
+       elle est remise en tête du fichier trié */
+    if (taille >= 3 && (unsigned char)contenu[0] == 0xEF && (unsigned char)contenu[1] == 0xBB && (unsigned char)contenu[2] == 0xBF)
+    {
+        marque = 1;
+        debut = 3;
     }
 
     /* découpage en lignes */
@@ -671,6 +682,8 @@ static int Trie(const Script *s, unsigned long long *tailleSortie)
         free(contenu);
         return 3;
     }
+    if (marque)
+        fwrite("\xEF\xBB\xBF", 1, 3, f);
     for (i = 0; i < nbLignes; i++)
     {
         fwrite(lignes[i].texte, 1, lignes[i].longueur, f);
