@@ -6,6 +6,10 @@ namespace StringLookup
 
         private static readonly string[] chainesImportMedicaments =
         {
+            "MedArchiveComp",
+            "MedInterfaceComp",
+            "Erreur lors de l'import des fichiers MED des médicaments dans la base SQLite :{0}{0}{1}",
+            "Import des fichiers médicaments",
         };
 
         #endregion
