@@ -77,8 +77,6 @@ namespace Quatevia.ePOP3
 
         public string Nom { get; private set; }
 
-        public IList<string> Fichiers { get { return fichiers.AsReadOnly(); } }
-
         public void AddFile(string fichier)
         {
             if (!File.Exists(fichier))

@@ -127,7 +127,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                     dr = s.ExecuteReader();
 
-                    Rapports.FicRapportRpssModifies = PathRegistry.Log + StringTable.GetString(61982);
+                    Rapports.FicRapportRpssAnnuleRemplace = PathRegistry.Log + StringTable.GetString(61982);
                     oLog = new StreamWriter(Rapports.FicRapportRpssAnnuleRemplace, false, Encoding.Default);
                     oLog.WriteLine(StringTable.GetString(62052));
 
