@@ -33,9 +33,9 @@ namespace SignatureExtraction
                     if (vLigne.Length == 106)
                     {
                         vTexteSchema = vLigne.Substring(17, 5);
-                        vTexteSchema += "," + vLigne.Substring(22, 4);
+                        vTexteSchema += ";" + vLigne.Substring(22, 4);
                         vTexteSchema += ";" + vLigne.Substring(26, 4);
-                        vTexteSchema += "," + vLigne.Substring(30);
+                        vTexteSchema += ";" + vLigne.Substring(30);
                         vFichierSortie.WriteLine(vTexteSchema);
                     }
                 }

@@ -68,7 +68,7 @@ namespace FileConversion
                     FinaliteTraitement = Chaine.Substring(105, 4);
                     Mode = Chaine.Substring(158, 4);
                                 
-                    FicDest.WriteLine(Numero + " - " + IdentiteSejour + " - " + FinaliteTraitement  + " - " + Mode );
+                    FicDest.WriteLine(Numero + ";" + IdentiteSejour + ";" + FinaliteTraitement  + ";" + Mode );
                 }
 
                 return true;
@@ -122,8 +122,8 @@ namespace FileConversion
                     if (Chaine == null)
                         return false;
                     Duree = Chaine.Substring(21, 5);
-                    Duree = Duree + " - " + Chaine.Substring(62, 4);
-                    Duree = Duree + " - " + Chaine.Substring(112, 4);
+                    Duree = Duree + ";" + Chaine.Substring(62, 4);
+                    Duree = Duree + ";" + Chaine.Substring(112, 4);
                    int NombEnregRDD = Util.SafeConvert<int>(Chaine.Substring(104, 2), 0);
                    int LongEnregLibelleOrigineDestination = Util.SafeConvert<int>(Chaine.Substring(132, 3), 0);
                    int DebutNbRddLibelle = 135 + NombEnregRDD * 6;
@@ -135,7 +135,7 @@ namespace FileConversion
                    string RddSupprimeForce = Chaine.Substring(DebutRddSupprimeForce);
 
 
-                   Duree = Duree + " - " + RddSupprimeForce;
+                   Duree = Duree + ";" + RddSupprimeForce;
 
 
                    FicDest.WriteLine(Duree);
@@ -194,8 +194,8 @@ namespace FileConversion
                     if (Chaine == null)
                         return false;
                     IdentiteSejour = Chaine.Substring(18, 5);
-                    IdentiteSejour = IdentiteSejour + " - " + Chaine.Substring(24, 4);
-                    IdentiteSejour = IdentiteSejour + " - " + Chaine.Substring(29, 4);
+                    IdentiteSejour = IdentiteSejour + ";" + Chaine.Substring(24, 4);
+                    IdentiteSejour = IdentiteSejour + ";" + Chaine.Substring(29, 4);
                     FicDest.WriteLine(IdentiteSejour );
                 }
 
@@ -256,7 +256,7 @@ namespace FileConversion
                     FinaliteTraitement = Chaine.Substring(20, 5);
                     Mode = Chaine.Substring(25, 4);
                     OriginalDestination = Chaine.Substring(29, 4);
-                    FicDest.WriteLine(IdentiteSejour + " - " + FinaliteTraitement + " - " + Mode + " - " + OriginalDestination );
+                    FicDest.WriteLine(IdentiteSejour + ";" + FinaliteTraitement + ";" + Mode + ";" + OriginalDestination );
                 }
                 return true;
             }
@@ -329,7 +329,7 @@ namespace FileConversion
                     CodePatient = Chaine.Substring(22, 5);
                     IndicateurRumDernier = Chaine.Substring(27, 20);
                     Complement = Chaine.Substring(47, 8);
-                    FicDest.WriteLine(IdentiteSejour+ " - " + ModeSortie + " - " + ModeSejour+ " - " + Autorisation+ " - " + CodePatient + " - " + IndicateurRumDernier + " - " + Complement);
+                    FicDest.WriteLine(IdentiteSejour+ ";" + ModeSortie + ";" + ModeSejour+ ";" + Autorisation+ ";" + CodePatient + ";" + IndicateurRumDernier + ";" + Complement);
                 }
                 return true;
 
@@ -438,7 +438,7 @@ namespace FileConversion
                     {
                         CleIdentite = Chaine.Substring(59, 5);
                         IdentiteSejour = ComputeMd5Hex(Chaine.Substring(0, 59) + Chaine.Substring(64));
-                        CodeAnoLigne = CleIdentite + " - " + IdentiteSejour;
+                        CodeAnoLigne = CleIdentite + ";" + IdentiteSejour;
                         FicDest.WriteLine(CodeAnoLigne);
                     }
                 }

@@ -231,6 +231,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                 #region alimentation base
 
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumSej varchar(20), NumSejTra varchar(20), ASIp1 varchar(20), NoDuree varchar(20))";
+                cmd.ExecuteNonQuery();
+
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
                     using (SQLiteCommand insert_com = conn.CreateCommand())
@@ -364,6 +367,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
                 #region alimentation base
+
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumSej varchar(20), NumSejTra varchar(20), ETABp1 varchar(20), MedpmsiSej varchar(20), DDSej varchar(20), DFSej varchar(20), ASIp1 varchar(20))";
+                cmd.ExecuteNonQuery();
 
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
@@ -504,6 +510,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                 #region alimentation base
 
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumSej varchar(20), NumSejTra varchar(20), ETABp1 varchar(20), MedpmsiSej varchar(20), DDSej varchar(20), DFSej varchar(20), ASIp1 varchar(20))";
+                cmd.ExecuteNonQuery();
+
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
                     using (SQLiteCommand insert_com = conn.CreateCommand())
@@ -534,11 +543,11 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                         insert_com.CommandText += "ETABp1, MedpmsiSej, DDSej, DFSej, ? FROM " + nomTableSta;
 
-                        insert_com.CommandText += " WHERE " + nomTableSta + ".NumSej_HashAto = ?";
+                        insert_com.CommandText += " WHERE " + nomTableSta + ".NumSejTra = ?";
 
-                        insert_com.CommandText += " AND " + nomTableSta + ".NumSejTra = ?";
+                        insert_com.CommandText += " AND " + nomTableSta + ".ETABp1 = ?";
 
-                        insert_com.CommandText += " AND " + nomTableSta + ".ASI_p1 = ?";
+                        insert_com.CommandText += " AND " + nomTableSta + ".MedpmsiSej = ?";
 
                         insert_com.Parameters.Add(paramNumSej);
                         insert_com.Parameters.Add(param2);
@@ -651,6 +660,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                 #region alimentation base
 
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumLeg varchar(20), NumSej varchar(20), DDsej varchar(20))";
+                cmd.ExecuteNonQuery();
+
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
                     using (SQLiteCommand insert_com = conn.CreateCommand())
@@ -672,7 +684,7 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
 
-                        insert_com.CommandText = "INSERT INTO " + nomTable + " (NumLeg, NumSej,DDsej,DFSej) VALUES (?,?,?,?)";
+                        insert_com.CommandText = "INSERT INTO " + nomTable + " (NumLeg, NumSej,DDsej) VALUES (?,?,?)";
                         insert_com.Parameters.Add(param1);
                         insert_com.Parameters.Add(param2);
                         insert_com.Parameters.Add(param3);
@@ -780,6 +792,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
                 #region alimentation base
+
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumLeg varchar(20), DIR varchar(32))";
+                cmd.ExecuteNonQuery();
 
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
@@ -917,6 +932,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                 #region alimentation base
 
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumSej varchar(20), HashNumSej varchar(20))";
+                cmd.ExecuteNonQuery();
+
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
                     using (SQLiteCommand insert_com = conn.CreateCommand())
@@ -1048,6 +1066,9 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
                 #region alimentation base
+
+                cmd.CommandText = "CREATE TABLE " + nomTable + " (NumSej varchar(20), ETABp1 varchar(20), MedpmsiSej varchar(20), DDSej varchar(100))";
+                cmd.ExecuteNonQuery();
 
                 using (SQLiteTransaction tr = conn.BeginTransaction())
                 {
