@@ -126,6 +126,8 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
 
             //Lecture fichier de config
             m_fichier_ini = new IniFile(Moteur.FichierConfigLamdaHad);
+
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
         }
         #endregion
 
