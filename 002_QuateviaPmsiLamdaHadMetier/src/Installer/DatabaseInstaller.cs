@@ -105,6 +105,14 @@ namespace Installer
 				text += "CREATE INDEX IND_FICATC_NUM_ACT_UNI ON RepAtcFic (egaActeSum);";
 				sQLiteCommand.CommandText = text;
 				sQLiteCommand.ExecuteNonQuery();
+				// Médicaments nouveaux, modifiés et supprimés : même séjour, même sous-séquence, même année et même code (début de DDSej)
+				string cle = " a.NumSej = i.NumSej AND a.ETABp1 = i.ETABp1 AND a.MedpmsiSej = i.MedpmsiSej AND substr(a.DDSej, 1, 14) = substr(i.DDSej, 1, 14)";
+				text = "DROP TABLE IF EXISTS MedNouveaux; DROP TABLE IF EXISTS MedModifies; DROP TABLE IF EXISTS MedSupprimes;";
+				text += "CREATE TABLE MedNouveaux AS SELECT i.* FROM MedInterfaceComp i WHERE NOT EXISTS (SELECT 1 FROM MedArchiveComp a WHERE" + cle + ");";
+				text += "CREATE TABLE MedModifies AS SELECT i.* FROM MedInterfaceComp i JOIN MedArchiveComp a ON" + cle + " WHERE a.DDSej <> i.DDSej;";
+				text += "CREATE TABLE MedSupprimes AS SELECT a.* FROM MedArchiveComp a WHERE NOT EXISTS (SELECT 1 FROM MedInterfaceComp i WHERE" + cle + ");";
+				sQLiteCommand.CommandText = text;
+				sQLiteCommand.ExecuteNonQuery();
 				return true;
 			}
 			catch (Exception ex)

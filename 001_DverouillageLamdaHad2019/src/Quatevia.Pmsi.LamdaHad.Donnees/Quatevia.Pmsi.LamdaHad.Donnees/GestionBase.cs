@@ -1259,16 +1259,16 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
                 ligneVB += "CREATE TABLE " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + " AS SELECT ";
 
 
-                ligneVB += paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".HashNumSej, " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NumSejTra, ";
+                ligneVB += "HospPmsi.HashNumSej, " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NumSejTra, ";
 
 
-                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".ESS  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".ESS, " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_ASI_P1 + ", ";
+                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".DDSej  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".DDSej, " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_ASI_P1 + ", ";
 
 
-                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".ORG  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".ORG , " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".DIR) AS " + paramAImporter.NOM_LIGNE_DIR + ", " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NoDuree ";
+                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".DFSej  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".DFSej , " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_DIR + ", " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NoDuree, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".MedpmsiSej ";
 
 
-                ligneVB += " FROM " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + " LEFT JOIN " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + " ON " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".HashNumSej = " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".NumSej_HashAto;";
+                ligneVB += " FROM " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + " LEFT JOIN " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + " ON " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NumSejTra = " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE + ".NumSej LEFT JOIN HospPmsi ON HospPmsi.NumSej = " + paramAImporter.NOM_TABLE_TRA_ARCHIVE_COMP_NAME + ".NumSej;";
                 cmd.CommandText = ligneVB;
 
                 cmd.ExecuteNonQuery();
@@ -1338,16 +1338,16 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
                 ligneVB += "CREATE TABLE " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP + " AS SELECT ";
 
 
-                ligneVB += paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".HashNumSej, " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NumSejTra, ";
+                ligneVB += "HospPmsiInterface.HashNumSej, " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NumSejTra, ";
 
 
-                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".ESS  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".ESS, " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_ASI_P1 + ", ";
+                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".DDSej  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".DDSej, " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_ASI_P1 + ", ";
 
 
-                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".ORG  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".ORG , " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".DIR) AS " + paramAImporter.NOM_LIGNE_DIR + ", " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NoDuree ";
+                ligneVB += "IIF (" + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".DFSej  is not null , " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".DFSej , " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".ASIp1) AS " + paramAImporter.NOM_LIGNE_DIR + ", " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NoDuree, " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".MedpmsiSej ";
 
 
-                ligneVB += " FROM " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + " LEFT JOIN " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + " ON " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".HashNumSej = " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".NumSej_HashAto;";
+                ligneVB += " FROM " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + " LEFT JOIN " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + " ON " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NumSejTra = " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE + ".NumSej LEFT JOIN HospPmsiInterface ON HospPmsiInterface.NumSej = " + paramAImporter.NOM_TABLE_TRA_INTERFACE_COMP_NAME + ".NumSej;";
              
                 
                 
@@ -1558,7 +1558,7 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
                 ligneVB += "INSERT INTO " + paramAImporter.NOM_TABLE_MED_INTERFACE_TEMP + " ("+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP_MEDECIN + ",AnoMed, NumSejTra, HashNumSej, NumSejTri) ";
-                ligneVB += "SELECT "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".MedpmsiSej, 3, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".NumSejTra, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP + ".NumSej_HashAto, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".NumSejTra ";
+                ligneVB += "SELECT "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".MedpmsiSej, 3, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".NumSejTra, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP + ".HashNumSej, "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".NumSejTra ";
                 ligneVB += "FROM " + paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+" ";
                 ligneVB += "where "+ paramAImporter.NOM_TABLE_TRA_RAPSS_INTERFACE_COMP+".MedpmsiSej is not null ;";
               
@@ -1630,7 +1630,7 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
 
                 ligneVB += "INSERT INTO " + paramAImporter.NOM_TABLE_MED_ARCHIVE_TEMP + " (" + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP_MEDECIN + ",AnoMed, NumSejTra, HashNumSej, NumSejTri) ";
-                ligneVB += "SELECT " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".MedpmsiSej, 3, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".NumSejTra, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".NumSej_HashAto, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".NumSejTra ";
+                ligneVB += "SELECT " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".MedpmsiSej, 3, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".NumSejTra, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".HashNumSej, " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".NumSejTra ";
                 ligneVB += "FROM " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + " ";
                 ligneVB += "where " + paramAImporter.NOM_TABLE_TRA_RAPSS_ARCHIVE_COMP + ".MedpmsiSej is not null ;";
 

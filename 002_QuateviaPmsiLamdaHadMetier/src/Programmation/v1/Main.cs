@@ -55,6 +55,26 @@ namespace DatabaseSetup2
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
+                // Lignes des fichiers PMSI de la mise à jour et de l'archive
+                using (SQLiteTransaction transaction = conn.BeginTransaction())
+                {
+                    foreach (string[] fichier in new[] { new[] { "RapssInterface", Moteur.FichierRapssInterface }, new[] { "RapssArchive", Moteur.FichierRapssArchive },
+                        new[] { "LegInterface", Moteur.FichierLegInterface }, new[] { "LegArchive", Moteur.FichierLegArchive }, new[] { "AnoInterface", Moteur.FichierAnoInterface },
+                        new[] { "AnoArchive", Moteur.FichierAnoArchive }, new[] { "MedInterface", Moteur.FichierMedInterfaceAnonymise }, new[] { "MedArchive", Moteur.FichierMedArchive } })
+                    {
+                        string[] lignes = System.IO.File.Exists(fichier[1]) ? System.IO.File.ReadAllLines(fichier[1], System.Text.Encoding.Default) : new string[0];
+                        for (int i = 0; i < lignes.Length; i++)
+                        {
+                            command.CommandText = "INSERT INTO LignesFichiers (Fichier, NoLigne, Ligne) VALUES ('" + fichier[0] + "', " + (i + 1) + ", @ligne)";
+                            command.Parameters.Clear();
+                            command.Parameters.AddWithValue("@ligne", lignes[i]);
+                            command.ExecuteNonQuery();
+                        }
+                    }
+                    command.Parameters.Clear();
+                    transaction.Commit();
+                }
+
                 sRequete = StringLookup.StringTable.ETISmH2hG(75232);
                 sRequete += StringLookup.StringTable.ETISmH2hG(75322);
                 command.CommandText = sRequete;

@@ -16,8 +16,8 @@ namespace DatabaseSetup
 
             if (CreateInterfaceSchema() == false) { return false; }
 
-            if (Quatevia.Pmsi.LamdaHad.Donnees.Indexation.CreationIndexComparaisonAno() == false) { return false; }
             if (CreateHospitalSchema() == false) { return false; }
+            if (Quatevia.Pmsi.LamdaHad.Donnees.Indexation.CreationIndexComparaisonAno() == false) { return false; }
             if (SyncModifiedCounter() == false) { return false; }
             return true;
         }

@@ -38,32 +38,17 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                     cmd.CommandText =
                         @"create index if not exists idxTraAnoArchive1
-                    on TraArchive
-                    (
-                        noRpss
-                        ,NumSeqHosp
-                        ,SequenceRpssHosp
-                        ,ContPartiel
-                        ,numIntervention
-                        ,NoSeqAno
-                ) ;  ";
+                    on TraArchiveComp (NumSej, NumSejTra) ;  ";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText =
                         @"CREATE INDEX IF NOT EXISTS idxTraAnoArchive2
-                    ON TraArchive
-                    (NoIns,
-                    CodeMedicalActe
-                    ); ";
+                    ON RapssArchive (NumSej); ";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText =
                         @"create index if not exists idxTraAnoArchive3
-                    on TraArchive
-                    (
-                      noRss
-                     ,numIntervention
-                ) ;  ";
+                    on HospPmsi (NumSej) ;  ";
                     cmd.ExecuteNonQuery();
 
 
@@ -116,32 +101,17 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                     cmd.CommandText =
                         @"create index if not exists idxTraRapssAnoInterface1
-                    on TraInterface
-                    (
-                        noRpss
-                        ,NumSeqHosp
-                        ,SequenceRpssHosp
-                        ,ContPartiel
-                        ,numIntervention
-                        ,NoSeqAno
-                ) ;  ";
+                    on TraInterfaceComp (NumSej, NumSejTra) ;  ";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText =
                       @"CREATE INDEX IF NOT EXISTS idxTraRapssAnoInterface2
-                    ON TraInterface
-                    (NoIns,
-                    CodeMedicalActe
-                    ); ";
+                    ON RapssInterface (NumSej); ";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText =
                         @"create index if not exists idxTraRapssAnoInterface3
-                    on TraInterface
-                    (
-                     noRssJointure
-                     ,numIntervention
-                ) ;  ";
+                    on HospPmsiInterface (NumSej) ;  ";
                     cmd.ExecuteNonQuery();
 
 
@@ -314,23 +284,12 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                     cmd.CommandText =
                    @" CREATE INDEX IF NOT EXISTS idxAnoModifiesComparaison1
-                            on AnoModifies(
-                                noRpss
-                                ,NumSeqHosp
-                                ,NoSeqAno
-                                ,CodeMedicalActe
-                                ,SequenceActe
-                            ); ";
+                            on AnoModifies(NumSej); ";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText =
                    @" CREATE INDEX IF NOT EXISTS idxAnoModifiesComparaison2
-                            on AnoModifies(
-                                noRpss
-                                ,NumSeqHosp
-                                ,NoSeqAno
-
-                             ); ";
+                            on AnoModifies(HashArchive, HashInterface); ";
                     cmd.ExecuteNonQuery();
 
                 }
@@ -543,10 +502,7 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                     //- Création de l'index idxAnoModifiesAnoRss1
                     cmd.CommandText = @" CREATE INDEX IF NOT EXISTS idxAnoModifiesAnoRss1
-                        ON AnoModifies (noRpss
-                            , NumSeqHosp
-                            , SequenceRpssHosp
-                            ); ";
+                        ON AnoModifies (NumSej, HashArchive, HashInterface); ";
                     cmd.ExecuteNonQuery();
 
                     return true;

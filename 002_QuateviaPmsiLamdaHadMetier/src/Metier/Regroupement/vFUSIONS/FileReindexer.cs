@@ -117,8 +117,8 @@ namespace InterfaceMigration
 					command = connection.CreateCommand();
 					command.CommandText = "select nofiness,nolisterss,norum,annee from rapss where compteur <> norum order by compteur";
 					reader = command.ExecuteReader();
-					rapssAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "RAPSS après.txt";
-					staAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "STA après.txt";
+					rapssAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "RapssAprèsNonTrié.txt";
+					staAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "StaAprèsNonTrié.txt";
 					rapssReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierRapssInterface, System.Text.Encoding.Default);
 					rapssWriter = new StreamWriter(rapssAfterPath, false, System.Text.Encoding.Default);
 					staReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierStaInterface, System.Text.Encoding.Default);
@@ -223,7 +223,7 @@ namespace InterfaceMigration
 					reader = command.ExecuteReader();
 					if (reader.HasRows)
 					{
-						legAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "LEG après.txt";
+						legAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "LegAprèsNonTrié.txt";
 						legReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierLegInterface, System.Text.Encoding.Default);
 						legWriter = new StreamWriter(legAfterPath, false, System.Text.Encoding.Default);
 						while (reader.Read())
@@ -312,7 +312,7 @@ namespace InterfaceMigration
 					command.CommandText = query;
 					reader = command.ExecuteReader();
 					anoReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierAnoInterface, System.Text.Encoding.Default);
-					anoAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "ANO après.txt";
+					anoAfterPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "AnoAprèsNonTrié.txt";
 					anoWriter = new StreamWriter(anoAfterPath, false, System.Text.Encoding.Default);
 					while (reader.Read())
 					{
@@ -582,7 +582,7 @@ namespace InterfaceMigration
 					reader.Close();
 					rapssReader.Close();
 					staReader.Close();
-					command.CommandText = "select distinct nofiness from rapss order by compteur";
+					command.CommandText = "select distinct nofiness,nolisterss,norum,annee from rapss order by compteur";
 					reader = command.ExecuteReader();
 
 					rapssReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierRapssArchive, System.Text.Encoding.Default);
@@ -815,7 +815,7 @@ namespace InterfaceMigration
 					anoReader.Close();
 					reader.Close();
 					//pour le doublon de cleano
-					command.CommandText = "select distinct cleano from anonymisationprestations where reference = 'securite' order by compteur";
+					command.CommandText = "select distinct cleano,numanon from anonymisationprestations where reference = 'securite' order by compteur";
 					reader = command.ExecuteReader();
 					anoReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierAnoArchive, System.Text.Encoding.Default);
 					int index = 1;
@@ -1047,8 +1047,8 @@ namespace InterfaceMigration
 					writer.WriteLine(outputLine);
 				}
 				reader.Close();
-				command.CommandText = "select nofiness from rapss";
-				command.CommandText += " order by mid(f_annee,1,4) ";
+				command.CommandText = "select finessgeo,nofiness,nolisterss,norum from rapss";
+				command.CommandText += " order by substr(annee,1,4) ";
 				reader = command.ExecuteReader();
 				string readerNofiness = string.Empty;
 				string previousNofiness = string.Empty;
@@ -1109,7 +1109,7 @@ namespace InterfaceMigration
 			{
 				return false;
 			}
-			string savedPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "vavsNoInco - SaveBeforeMoved.txt";
+			string savedPath = Quatevia.Pmsi.LamdaHad.Metier.PathRegistry.WorkspaceFolder + "MedTriéSvg.txt";
 			File.Delete(filePath);
 			File.Copy(savedPath, filePath);
 			File.Delete(savedPath);
@@ -1135,7 +1135,7 @@ namespace InterfaceMigration
 				command = connection.CreateCommand();
 				query = "select cast(cle as text),correspfictive,nofhsfictif,nolistfictif,nolucfictif,annee,nofs from corresptableunique ";
 				query = query + "where (cle >= 1 and cle <= 99999) ";
-				query = query + "and len(canonoriginal) > 5 ";
+				query = query + "and length(canonoriginal) > 5 ";
 				query = query + "order by cle ";
 				command.CommandText = query;
 				reader = command.ExecuteReader();

@@ -1,0 +1,82 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using Quatevia.Pmsi.LamdaHad.Metier;
+using Quatevia.Pmsi.LamdaHad.Metier.Rapport;
+using Xunit;
+
+namespace QuateviaHad.Tests
+{
+    /// <summary>
+    /// Traiter jusqu'au bout sur le jeu d'essai : tables de comparaison, réindexation, règle des 5 %, rapports,
+    /// sauvegarde et export ; le séjour 2 est modifié, le 5 supprimé, le 6 nouveau (2 RPSS sur 5 : plus de 5 %)
+    /// </summary>
+    public class TraiterFinTests
+    {
+        private static string Listefix { get { return Environnement.Programme + "Ressources/listefix"; } }
+
+        /// <summary>
+        /// Ce que fait le bouton Traiter : barre de progression de la fenêtre, saisie vérifiée puis Lancer ; rend les titres des boîtes
+        /// ouvertes, sauf « Message » : la signature Datim hache QuateviaHad.exe dans Application.StartupPath, ici le dossier du lanceur de tests
+        /// </summary>
+        private static string[] Traite()
+        {
+            TraiterArchiveTests.ChoisitLExemple(Environnement.Exemple + "sauvegardes_paprica/");
+            Suivi.ProgressBarMainForm = new System.Windows.Forms.ProgressBar();
+            Suivi.MsgLabel = new System.Windows.Forms.Label();
+            Suivi.Init();
+            using (FermeBoites boites = new FermeBoites())
+            {
+                Assert.True(Moteur.VerifierSaisie());
+                Assert.True(Moteur.Lancer());
+                return boites.Textes.Where(t => t != "Message").ToArray();
+            }
+        }
+
+        private static string[] Lignes(string fichier)
+        {
+            return File.ReadAllLines(fichier).Skip(1).Select(l => l.Substring(0, l.IndexOf(';', l.IndexOf(';') + 1))).ToArray();
+        }
+
+        [Fact]
+        public void AuDelaDe5PourCentLeTraitementSArreteApresRapportsSauvegardeEtExport()
+        {
+            File.Delete(Listefix);
+            Assert.Equal(new[] { "Traitement" }, Traite());
+            Assert.False(Moteur.BooleenRechercheDifferencesOK);
+
+            Assert.Equal(new[] { "HAD24000163;00006" }, Lignes(Rapports.FicRapportRpssNouveaux));
+            Assert.Equal(new[] { "HAD24000117;00002" }, Lignes(Rapports.FicRapportRpssModifies));
+            Assert.Equal(new[] { "HAD24000158;00005" }, Lignes(Rapports.FicRapportRpssSupprimes));
+            Assert.StartsWith("00006;13400894000046", File.ReadAllLines(Rapports.FicRapportMedNouveaux)[1]);
+            Assert.StartsWith("00002;13400892000024", File.ReadAllLines(Rapports.FicRapportMedModifies)[1]);
+            Assert.StartsWith("00005;13400893000030", File.ReadAllLines(Rapports.FicRapportMedSupprimes)[1]);
+            string synthese = File.ReadAllText(Rapports.FicRapportFinal);
+            Assert.Contains("Nombre de RPSS nouveaux : 1", synthese);
+            Assert.Contains("Nombre d'anciens RPSS modifiés : 1", synthese);
+            Assert.Contains("Nombre de RPSS supprimés : 1", synthese);
+
+            Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_Structure.zip"));
+            Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_ToolsEtPop.zip"));
+            string export = Directory.GetFiles(PathRegistry.Export, Moteur.ChaineRacineNomTraitement + "*_HAD_INTER.CSV").Single();
+            using (ZipArchive zip = ZipFile.OpenRead(export))
+                Assert.Equal(new[] { "archive.txt", Moteur.ChaineRacineNomTraitement + "_SignatureDATIM.dto" }, zip.Entries.Select(e => e.FullName));
+        }
+
+        [Fact]
+        public void UnFinessDeLaListefixEstExempteDes5PourCent()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Listefix));
+            File.Copy(Environnement.Exemple + "Ressources/listefix", Listefix, true);
+            try
+            {
+                Assert.Empty(Traite());
+                Assert.True(Moteur.BooleenRechercheDifferencesOK);
+            }
+            finally
+            {
+                File.Delete(Listefix);
+            }
+        }
+    }
+}
