@@ -9,7 +9,7 @@ namespace StringLookup
         //   RpssNouveaux, RpssModifies, RpssSupprimes : NumSej, NumSejTra, NoLigne, HashNumSej (et CleRpss) ;
         //   AnoModifies : NumSej ;
         //   MedNouveaux, MedModifies, MedSupprimes (si la table de comparaison des médicaments existe) :
-        //   NumSej, DDSej, MedpmsiSej, colonnes des tables MedArchiveComp et MedInterfaceComp.
+        //   NumSej, DDSej (code UCD à la 2e position, date à la 15e), colonnes des tables MedArchiveComp et MedInterfaceComp.
         // Chaque ligne de rapport : trois colonnes séparées par « ; ».
 
         private static readonly string[] chainesRapports =
@@ -75,7 +75,7 @@ namespace StringLookup
             "Data Source=",
             ";Version=3;New=False;Compress=True;",
             "SELECT COUNT(*) FROM MedNouveaux",
-            "SELECT trim(NumSej) AS NumSej, trim(DDSej) AS DDSej, trim(MedpmsiSej) FROM MedNouveaux ORDER BY NumSej, DDSej, MedpmsiSej;",
+            "SELECT NumSej, substr(DDSej, 15, 8) AS DateMed, substr(DDSej,2, 13) AS Ucd FROM MedNouveaux ORDER BY NumSej, DateMed, Ucd;",
             "N° du séjour;Date;Médicament",
             ";",
             ";",
@@ -86,7 +86,7 @@ namespace StringLookup
             "Data Source=",
             ";Version=3;New=False;Compress=True;",
             "SELECT COUNT(*) FROM MedModifies",
-            "SELECT trim(NumSej) AS NumSej, trim(DDSej) AS DDSej, trim(MedpmsiSej) FROM MedModifies ORDER BY NumSej, DDSej, MedpmsiSej;",
+            "SELECT NumSej, substr(DDSej, 15, 8) AS DateMed, substr(DDSej,2, 13) AS Ucd FROM MedModifies ORDER BY NumSej, DateMed, Ucd;",
             "N° du séjour;Date;Médicament",
             ";",
             ";",
@@ -97,7 +97,7 @@ namespace StringLookup
             "Data Source=",
             ";Version=3;New=False;Compress=True;",
             "SELECT COUNT(*) FROM MedSupprimes",
-            "SELECT trim(NumSej) AS NumSej, trim(DDSej) AS DDSej, trim(MedpmsiSej) FROM MedSupprimes ORDER BY NumSej, DDSej, MedpmsiSej;",
+            "SELECT NumSej, substr(DDSej, 15, 8) AS DateMed, substr(DDSej,2, 13) AS Ucd FROM MedSupprimes ORDER BY NumSej, DateMed, Ucd;",
             "N° du séjour;Date;Médicament",
             ";",
             ";",
