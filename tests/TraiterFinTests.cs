@@ -48,9 +48,9 @@ namespace QuateviaHad.Tests
             Assert.Equal(new[] { "HAD24000163;00006" }, Lignes(Rapports.FicRapportRpssNouveaux));
             Assert.Equal(new[] { "HAD24000117;00002" }, Lignes(Rapports.FicRapportRpssModifies));
             Assert.Equal(new[] { "HAD24000158;00005" }, Lignes(Rapports.FicRapportRpssSupprimes));
-            Assert.StartsWith("00006;13400894000046", File.ReadAllLines(Rapports.FicRapportMedNouveaux)[1]);
-            Assert.StartsWith("00002;13400892000024", File.ReadAllLines(Rapports.FicRapportMedModifies)[1]);
-            Assert.StartsWith("00005;13400893000030", File.ReadAllLines(Rapports.FicRapportMedSupprimes)[1]);
+            Assert.StartsWith("00006;15032024;3400894000046", File.ReadAllLines(Rapports.FicRapportMedNouveaux)[1]);
+            Assert.StartsWith("00002;15032024;3400892000024", File.ReadAllLines(Rapports.FicRapportMedModifies)[1]);
+            Assert.StartsWith("00005;15032024;3400893000030", File.ReadAllLines(Rapports.FicRapportMedSupprimes)[1]);
             string synthese = File.ReadAllText(Rapports.FicRapportFinal);
             Assert.Contains("Nombre de RPSS nouveaux : 1", synthese);
             Assert.Contains("Nombre d'anciens RPSS modifiés : 1", synthese);
