@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -19,9 +21,15 @@ namespace QuateviaHad.Tests
         /// Ce que fait le bouton Traiter : barre de progression de la fenêtre, saisie vérifiée puis Lancer ; rend les titres des boîtes
         /// ouvertes, sauf « Message » : la signature Datim hache QuateviaHad.exe dans Application.StartupPath, ici le dossier du lanceur de tests
         /// </summary>
-        private static string[] Traite()
+        private static string[] Traite(string sauvegarde = null)
         {
             TraiterArchiveTests.ChoisitLExemple(Environnement.Exemple + "sauvegardes_paprica/");
+            if (sauvegarde != null)
+            {
+                Moteur.CheminSauvegarde = sauvegarde;
+                Moteur.LesFicsSauvegarde = new List<string>();
+                Assert.True(TraitementPaprica.RecupSauvegarde());
+            }
             Suivi.ProgressBarMainForm = new System.Windows.Forms.ProgressBar();
             Suivi.MsgLabel = new System.Windows.Forms.Label();
             Suivi.Init();
@@ -36,6 +44,18 @@ namespace QuateviaHad.Tests
         private static string[] Lignes(string fichier)
         {
             return File.ReadAllLines(fichier).Skip(1).Select(l => l.Substring(0, l.IndexOf(';', l.IndexOf(';') + 1))).ToArray();
+        }
+
+        /// <summary>
+        /// Écrit dans la sauvegarde les fichiers de la paire d'archive renommés comme ceux de la mise à jour ; les autres ne sont pas repris
+        /// </summary>
+        private static void Renomme(string paire, string sauvegarde, Func<string, string> nom)
+        {
+            using (ZipArchive source = ZipFile.OpenRead(paire))
+            using (ZipArchive cible = ZipFile.Open(sauvegarde, ZipArchiveMode.Create))
+                foreach (ZipArchiveEntry entree in source.Entries.Where(e => nom(e.FullName) != e.FullName))
+                    using (Stream lecture = entree.Open(), ecriture = cible.CreateEntry(nom(entree.FullName)).Open())
+                        lecture.CopyTo(ecriture);
         }
 
         [Fact]
@@ -77,6 +97,29 @@ namespace QuateviaHad.Tests
             {
                 File.Delete(Listefix);
             }
+        }
+
+        [Fact]
+        public void UneMiseAJourIdentiqueALArchiveNeDonneAucuneDifference()
+        {
+            string dossier = Environnement.Donnees + "/sauvegarde_inchangee/";
+            string paire = Environnement.Exemple + "sauvegardes_paprica/310784566.sif.sof.20240310143000.";
+            Directory.CreateDirectory(dossier);
+            Renomme(paire + "IN.zip", dossier + "310784566.sau.had.20240315103000.udm.in",
+                n => n.Replace("_HospPmsiInter.hpm", "_HospPmsiInter.tmp").Replace("_RPSSINTER.rea", "_RpssInterfaceTrie.tmp"));
+            Renomme(paire + "OUT.zip", dossier + "310784566.sau.had.20240315103000.bdd", n => n.Replace(".reb", ".cor"));
+            File.Delete(Listefix);
+
+            Assert.Empty(Traite(dossier));
+            Assert.True(Moteur.BooleenRechercheDifferencesOK);
+            // un rapport de détail sans ligne n'est pas écrit : le dossier log est vidé au début du traitement
+            Assert.False(File.Exists(Rapports.FicRapportRpssNouveaux));
+            Assert.False(File.Exists(Rapports.FicRapportRpssModifies));
+            Assert.False(File.Exists(Rapports.FicRapportRpssSupprimes));
+            string[] synthese = File.ReadAllLines(Rapports.FicRapportFinal);
+            Assert.Contains("Nombre de RPSS nouveaux : 0", synthese);
+            Assert.Contains("Nombre d'anciens RPSS modifiés : 0", synthese);
+            Assert.Contains("Nombre de RPSS supprimés : 0", synthese);
         }
     }
 }
