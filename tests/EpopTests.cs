@@ -11,7 +11,7 @@ using Xunit;
 namespace QuateviaHad.Tests
 {
     /// <summary>
-    /// Exporter et Envoyer à l'QUATEVIA : le panier ePOP qui porte le fichier d'export du traitement
+    /// Exporter et Envoyer à l'QUATEVIA : le panier ePOP qui porte le fichier d'export d'un traitement du jeu d'essai
     /// </summary>
     public class EpopTests
     {
@@ -21,8 +21,8 @@ namespace QuateviaHad.Tests
             Environment.SetEnvironmentVariable("HOME", donnees);
             if (Directory.Exists(donnees + "/LAMDA-HAD/ePOP-reception"))
                 Directory.Delete(donnees + "/LAMDA-HAD/ePOP-reception", true);
-            Moteur.FichierExport = donnees + "/310000007N001T002201912.ano_rapss.zip";
-            File.WriteAllText(Moteur.FichierExport, "export");
+            TraiterFinTests.Traite();
+            Assert.True(File.Exists(Moteur.FichierExport));
             Moteur.BooleenTraitementOK = traitementReussi;
             Moteur.BooleenTraitementReussi = traitementReussi;
             return donnees;
@@ -38,7 +38,7 @@ namespace QuateviaHad.Tests
         public void ExporterEcritLePanierAuCheminQueConstruitLaFenetre()
         {
             string donnees = PrepareExport(true);
-            string panier = donnees + "/cle/" + "310000007N001T002201912." + Moteur.SuffixeExportZip;
+            string panier = donnees + "/cle/" + Moteur.ChaineRacineNomTraitement + "." + Moteur.SuffixeExportZip;
 
             Assert.True(Export.ExportBasket(panier, Moteur.FichierExport));
 

@@ -21,7 +21,7 @@ namespace QuateviaHad.Tests
         /// Ce que fait le bouton Traiter : barre de progression de la fenêtre, saisie vérifiée puis Lancer ; rend les titres des boîtes
         /// ouvertes, sauf « Message » : la signature Datim hache QuateviaHad.exe dans Application.StartupPath, ici le dossier du lanceur de tests
         /// </summary>
-        private static string[] Traite(string sauvegarde = null)
+        internal static string[] Traite(string sauvegarde = null)
         {
             TraiterArchiveTests.ChoisitLExemple(Environnement.Exemple + "sauvegardes_paprica/");
             if (sauvegarde != null)
