@@ -24,15 +24,15 @@ namespace Quatevia.Common.ePmsiInfo
         {
             string dossier = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["DossierSignaturesEpmsi"] ?? string.Empty);
             string fichier = Path.Combine(dossier, parametres.Finess + "_" + parametres.TypeFichier + ".sgn");
-            if (!File.Exists(fichier) && Directory.Exists(dossier) && Directory.GetFiles(dossier, parametres.Finess + "_*.sgn").Length > 0)
+            if (File.Exists(fichier))
             {
-                SignatureDatim = "0000000";
-                return;
+                using (StreamReader lecteur = new StreamReader(fichier))
+                    SignatureDatim = (lecteur.ReadLine() ?? string.Empty).Trim();
             }
-            if (!File.Exists(fichier))
+            else if (Directory.Exists(dossier) && Directory.GetFiles(dossier, parametres.Finess + "_*.sgn").Length > 0)
+                SignatureDatim = "0000000";
+            else
                 throw new InvalidOperationException("e-PMSI ne connaît pas d'envoi " + parametres.TypeFichier + " pour le FINESS " + parametres.Finess);
-            using (StreamReader lecteur = new StreamReader(fichier))
-                SignatureDatim = (lecteur.ReadLine() ?? string.Empty).Trim();
         }
 
         public string SignatureDatim { get; private set; }

@@ -31,8 +31,7 @@ namespace Quatevia.Pmsi.Commun.Ini
                 string texte = ligne.Trim();
                 if (texte.StartsWith("[") && texte.EndsWith("]"))
                     courante = texte.Substring(1, texte.Length - 2);
-                else if (string.Equals(courante, section, StringComparison.OrdinalIgnoreCase) && texte.Contains("=")
-                         && string.Equals(texte.Substring(0, texte.IndexOf('=')).Trim(), cle, StringComparison.OrdinalIgnoreCase))
+                else if (string.Equals(courante, section, StringComparison.OrdinalIgnoreCase) && EstCle(texte, cle))
                     return texte.Substring(texte.IndexOf('=') + 1).Trim();
             }
             return string.Empty;
@@ -55,14 +54,21 @@ namespace Quatevia.Pmsi.Commun.Ini
                 int fin = lignes.FindIndex(debut + 1, l => l.Trim().StartsWith("["));
                 if (fin < 0)
                     fin = lignes.Count;
-                int index = lignes.FindIndex(debut + 1, fin - debut - 1, l => l.Contains("=")
-                    && string.Equals(l.Substring(0, l.IndexOf('=')).Trim(), cle, StringComparison.OrdinalIgnoreCase));
+                int index = lignes.FindIndex(debut + 1, fin - debut - 1, l => EstCle(l, cle));
                 if (index < 0)
                     lignes.Insert(fin, cle + "=" + valeur);
                 else
                     lignes[index] = cle + "=" + valeur;
             }
             File.WriteAllLines(chemin, lignes.ToArray(), Encoding.Default);
+        }
+
+        /// <summary>
+        /// Vrai si la ligne est de la forme CLE=VALEUR pour cette clé
+        /// </summary>
+        private static bool EstCle(string ligne, string cle)
+        {
+            return ligne.Contains("=") && string.Equals(ligne.Substring(0, ligne.IndexOf('=')).Trim(), cle, StringComparison.OrdinalIgnoreCase);
         }
     }
 

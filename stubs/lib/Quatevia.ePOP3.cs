@@ -10,7 +10,7 @@ using System.Text;
 namespace GestionArchivePop
 {
     /// <summary>
-    /// Archive ePOP : un zip des fichiers ajoutés et de leur descriptif (archive.txt)
+    /// Archive ePOP : le zip, écrit comme un panier, des fichiers ajoutés et de leur descriptif (archive.txt)
     /// </summary>
     public class ePOPArchive
     {
@@ -48,14 +48,11 @@ namespace GestionArchivePop
                 "SignatureApplicationGeneratrice=" + SignatureApplicationGeneratrice, "NbPartiesArchive=" + NbPartiesArchive,
                 "NumeroArchive=" + NumeroArchive, "DatafileName=" + DatafileName
             }, Encoding.UTF8);
-            if (File.Exists(ArchiveFilePath))
-                File.Delete(ArchiveFilePath);
-            using (ZipArchive zip = ZipFile.Open(ArchiveFilePath, ZipArchiveMode.Create))
-            {
-                zip.CreateEntryFromFile(descriptif, "archive.txt");
-                foreach (string fichier in fichiers)
-                    zip.CreateEntryFromFile(fichier, Path.GetFileName(fichier));
-            }
+            Quatevia.ePOP3.Basket contenu = new Quatevia.ePOP3.Basket("");
+            contenu.AddFile(descriptif);
+            foreach (string fichier in fichiers)
+                contenu.AddFile(fichier);
+            contenu.Export(ArchiveFilePath);
             File.Delete(descriptif);
         }
     }
