@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Quatevia.Pmsi.LamdaHad.Metier;
 
@@ -48,7 +49,7 @@ namespace QuateviaHad.Tests
         {
             minuterie.Tick += delegate
             {
-                foreach (Form boite in new List<Form>(Application.OpenForms.Cast()))
+                foreach (Form boite in Application.OpenForms.Cast<Form>().ToList())
                 {
                     Textes.Add(boite.Text);
                     boite.Close();
@@ -60,15 +61,6 @@ namespace QuateviaHad.Tests
         public void Dispose()
         {
             minuterie.Dispose();
-        }
-    }
-
-    internal static class Formulaires
-    {
-        public static IEnumerable<Form> Cast(this FormCollection formulaires)
-        {
-            foreach (Form formulaire in formulaires)
-                yield return formulaire;
         }
     }
 }
