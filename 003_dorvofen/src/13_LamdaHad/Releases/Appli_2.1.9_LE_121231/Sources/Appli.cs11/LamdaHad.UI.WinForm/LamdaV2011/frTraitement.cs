@@ -506,7 +506,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
                         if (Export.ExportBasket(sTempNomFicDest,Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierExport))
                         {
                          
-                            MessageBox.Show("Un fichier '" + s_tempNomExp.Substring(1, s_tempNomExp.Length - 1) + "' d'export à l'QUATEVIA a été généré dans le dossier :\n" + s_tempNomFicDest, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show("Un fichier '" + s_tempNomExp + "' d'export à l'QUATEVIA a été généré dans le dossier :\n" + s_tempNomFicDest, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             statusStrip1.Text = "Export terminé";
                         }
                     }
