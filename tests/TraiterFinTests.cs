@@ -18,8 +18,7 @@ namespace QuateviaHad.Tests
         private static string Listefix { get { return Environnement.Programme + "Ressources/listefix"; } }
 
         /// <summary>
-        /// Ce que fait le bouton Traiter : barre de progression de la fenêtre, saisie vérifiée puis Lancer ; rend les titres des boîtes
-        /// ouvertes, sauf « Message » : la signature Datim hache QuateviaHad.exe dans Application.StartupPath, ici le dossier du lanceur de tests
+        /// Ce que fait le bouton Traiter : barre de progression de la fenêtre, saisie vérifiée puis Lancer ; rend les titres des boîtes ouvertes
         /// </summary>
         internal static string[] Traite(string sauvegarde = null)
         {
@@ -37,7 +36,7 @@ namespace QuateviaHad.Tests
             {
                 Assert.True(Moteur.VerifierSaisie());
                 Assert.True(Moteur.Lancer());
-                return boites.Textes.Where(t => t != "Message").ToArray();
+                return boites.Textes.ToArray();
             }
         }
 

@@ -45,6 +45,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             Exporter = RepTravail + "Exporter" + "\\";
             Log = RepTravail + "log" + "\\";
             WorkspaceFolder = RepTravail + "wks" + "\\";
+            Rapss = RepTravail + "rapss\\";
+            EhpaFolder = RepTravail + "ehpa\\";
             WksTemp = WorkspaceFolder + "temp" + "\\";
             Sign = RepTravail + "sign" + "\\";
             Tables = RepTravail + "Tables" + "\\";
@@ -68,6 +70,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             Exporter = RepTravail + "Exporter" + "\\";
             Log = RepTravail + "log" + "\\";
             WorkspaceFolder = RepTravail + "wks" + "\\";
+            Rapss = RepTravail + "rapss\\";
+            EhpaFolder = RepTravail + "ehpa\\";
             WksTemp = WorkspaceFolder + "temp" + "\\";
             Sign = RepTravail + "sign" + "\\";
             Tables = RepTravail + "Tables" + "\\";
@@ -85,13 +89,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         {
             RepTravail = monRepTravail;
             RepSauvegarde = monRepSauvegarde;
-            SystemFolder = RepTravail + "sys\\";
+            SystemFolder = Demarrage + "sys\\";
             Sauvegarde = RepSauvegarde + "Sauvegarde" + "\\";
             DatabaseFolder = RepTravail + "BD" + "\\";
             Export = RepTravail + "Export" + "\\";
             Exporter = RepTravail + "Exporter" + "\\";
             Log = RepTravail + "log" + "\\";
             WorkspaceFolder = RepTravail + "wks" + "\\";
+            Rapss = RepTravail + "rapss\\";
+            EhpaFolder = RepTravail + "ehpa\\";
             WksTemp = WorkspaceFolder + "temp" + "\\";
             Sign = RepTravail + "sign" + "\\";
             Tables = RepTravail + "Tables" + "\\";

@@ -96,6 +96,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
 
 
@@ -155,6 +158,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
 
         }
@@ -208,6 +214,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
 
         }
@@ -274,6 +283,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -327,6 +339,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
 
         }
@@ -393,6 +408,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -459,6 +477,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -523,6 +544,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 if (oLog != null)
                     oLog.Close();
+
+                if (oEPMSIasDonneasPMSI != null)
+                    oEPMSIasDonneasPMSI.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

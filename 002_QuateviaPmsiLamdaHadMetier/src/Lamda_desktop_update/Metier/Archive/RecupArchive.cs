@@ -24,7 +24,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
         public static bool RecuperationEntreePAPRICA(out FileInfo fichiersIn, out FileInfo fichiersOut)
         {
             #region Variables
-            string repertoireEntreeEnCours = string.Empty; 
+            string repertoireEntreeEnCours = PathRegistry.Demarrage; 
             #endregion
             try
             {
@@ -69,12 +69,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
             {
                 string messageErreur = string.Format("Erreur inattendu durant la récupération des entrées PRISM dans le PMSI embarqué {0}", ex.Message);
                 MessageBox.Show(messageErreur,"Problème récupération des fichiers entrés PRISM", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return false;
-            }
-            finally
-            {
                 fichiersIn = null;
                 fichiersOut = null;
+                return false;
             }
         }
         #endregion

@@ -920,7 +920,7 @@ namespace InterfaceMigration
 						finessMap.Add(reader[0].ToString(), reader[1].ToString());
 					}
 					reader.Close();
-					command.CommandText = "select nofinoriginal, nofinfictif from anonymisationfiness where nofinoriginal not in (select finessgeo from rapss) and (nofiness <> '991519754')";
+					command.CommandText = "select nofinoriginal, nofinfictif from anonymisationfiness where nofinoriginal not in (select nolisterss from rapss) and (nofiness <> '991519754')";
 					reader = command.ExecuteReader();
 					while (reader.Read())
 					{
@@ -939,7 +939,7 @@ namespace InterfaceMigration
 						currentFiness = line.Substring(17, 5);
 						if (finessMap.Contains(currentFiness))
 						{
-							string lineKey = line.Substring(17, 5) + line.Substring(22, 4) + line.Substring(26, 4);
+							string lineKey = line.Substring(17, 5);
 							if (!anonymisationFiness.Contains(lineKey))
 							{
 								outputLine = line.Substring(0, 17) + finessMap[currentFiness].ToString().PadLeft(5, '0') + line.Substring(22);
@@ -1047,7 +1047,7 @@ namespace InterfaceMigration
 					writer.WriteLine(outputLine);
 				}
 				reader.Close();
-				command.CommandText = "select finessgeo,nofiness,nolisterss,norum from rapss";
+				command.CommandText = "select finessgeo,nofiness,nolisterss,norum,moi,annee from rapss";
 				command.CommandText += " order by substr(annee,1,4) ";
 				reader = command.ExecuteReader();
 				string readerNofiness = string.Empty;
@@ -1069,8 +1069,9 @@ namespace InterfaceMigration
 					outputLine +=  "B" ;
 					outputLine = outputLine + reader[3].ToString().PadLeft(2, '0');
 					outputLine +=  "B" ;
-					outputLine = outputLine + reader[3].ToString().PadLeft(3, '0');
+					outputLine = outputLine + reader[4].ToString().PadLeft(3, '0');
 					outputLine +=  "B" ;
+					outputLine = outputLine + reader[5].ToString();
 					writer.WriteLine(outputLine);
 				}
 				return true;

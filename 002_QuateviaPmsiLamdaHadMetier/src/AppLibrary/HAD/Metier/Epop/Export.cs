@@ -40,7 +40,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
         {
             try
             {
-                PrepareExport();
+                if (!PrepareExport())
+                    return false;
                 if (!GenererFichierExport())
                     return false;
             }
@@ -60,7 +61,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
         {
             try
             {
-                CreerFichierSignatureDatim();
+                if (!CreerFichierSignatureDatim())
+                    return false;
 
                 // Ajout à l'archive des fichiers du repertoire exporter
                 string sNomRepExporter = PathRegistry.Exporter;
@@ -204,7 +206,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
                     if (!sFileName.EndsWith(".lic")
                         && !sFileName.EndsWith(".res") && !sFileName.EndsWith(".DAT"))
                     {
-                        System.IO.File.Copy(lFichier[indice].ToString(), lNewRep + sFileName);
+                        System.IO.File.Copy(lFichier[indice].ToString(), lNewRep + "\\" + sFileName);
                     }
                 }
 

@@ -500,7 +500,8 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
                         // Avertissement en cas de fichier deja existant
                         if (File.Exists(sTempNomFicDest))
                         {
-                            MessageBox.Show("Attention, un fichier du même nom existe déjà sur ce dossier. Il va être écrasé par le nouveau fichier à exporter.", titre, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (MessageBox.Show("Attention, un fichier du même nom existe déjà sur ce dossier. Il va être écrasé par le nouveau fichier à exporter.", titre, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                return;
                         }
 
                         if (Export.ExportBasket(sTempNomFicDest,Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierExport))
