@@ -21,6 +21,30 @@ namespace QuateviaHad.Tests
         }
 
         [Fact]
+        public void DesDossiersDeTravailEtDeSauvegardeChoisisGardentLesFichiersSystemeDuProgramme()
+        {
+            string donnees = Environnement.Demarre();
+            File.WriteAllText(Fic.user, "[REPERTOIRES]\r\nTRAVAIL=" + donnees + "/travail/\r\nSAUVEGARDE=" + donnees + "/sauvegarde/\r\n");
+            try
+            {
+                Assert.True(Moteur.InitialiseRepTravailSvg());
+                Assert.Equal(donnees + "/sauvegarde/Sauvegarde\\", PathRegistry.Sauvegarde);
+                Assert.Equal(donnees + "/travail/rapss\\", PathRegistry.Rapss);
+                Assert.Equal(donnees + "/travail/ehpa\\", PathRegistry.EhpaFolder);
+                using (FermeBoites boites = new FermeBoites())
+                {
+                    Moteur.ChaineSignatureApplication = VersionningAppli.CalculSignature();
+                    Assert.True(VersionAppli.VerificationSignature());
+                    Assert.Empty(boites.Textes);
+                }
+            }
+            finally
+            {
+                File.Delete(Fic.user);
+            }
+        }
+
+        [Fact]
         public void UnProgrammeModifieEstRefuse()
         {
             Environnement.Demarre();

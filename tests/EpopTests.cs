@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Reflection;
 using Quatevia.Pmsi.LamdaHad.Metier;
 using Quatevia.Pmsi.LamdaHad.Metier.Epop;
 using Quatevia.Pmsi.LamdaHad.UI.WinForm;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuateviaHad.Tests
@@ -43,6 +45,46 @@ namespace QuateviaHad.Tests
             Assert.True(Export.ExportBasket(panier, Moteur.FichierExport));
 
             AssertPanierContientExport(panier);
+        }
+
+        private static IEnumerable<Control> Controles(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controles(c)));
+        }
+
+        [Fact]
+        public void ExporterSurUnFichierExistantLeGardeSiLOnRepondNon()
+        {
+            string donnees = PrepareExport(true);
+            string panier = donnees + "/" + Moteur.ChaineRacineNomTraitement + "." + Moteur.SuffixeExportZip;
+            File.WriteAllText(panier, "ancien");
+            List<string> textes = new List<string>();
+
+            // Le dossier choisi est le dossier personnel ($HOME, ici celui des données), puis on répond Non à l'avertissement
+            using (frTraitement fenetre = new frTraitement())
+            using (Timer minuterie = new Timer { Interval = 100 })
+            {
+                minuterie.Tick += delegate
+                {
+                    foreach (Form boite in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        textes.Add(boite.Text);
+                        TreeView arbre = Controles(boite).OfType<TreeView>().FirstOrDefault();
+                        if (arbre != null)
+                            arbre.SelectedNode = arbre.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Personal");
+                        Button bouton = Controles(boite).OfType<Button>().FirstOrDefault(b => b.Text == (arbre != null ? "OK" : "No"));
+                        if (bouton != null)
+                            bouton.PerformClick();
+                        else
+                            boite.Close();
+                    }
+                };
+                minuterie.Start();
+                typeof(frTraitement).GetMethod("btnExporter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(new[] { "Browse For Folder", "QUATEVIA" }, textes);
+            Assert.Equal("ancien", File.ReadAllText(panier));
         }
 
         [Fact]

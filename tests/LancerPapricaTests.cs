@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Quatevia.Pmsi.LamdaHad.Metier;
+using Quatevia.Pmsi.LamdaHad.Metier.Archive;
 using Xunit;
 
 namespace QuateviaHad.Tests
@@ -78,6 +79,25 @@ namespace QuateviaHad.Tests
                 Assert.Equal("contenu de " + suffixe + "\r\n", File.ReadAllText(PathRegistry.SauvInMiseAjour + Finess + "N001T002" + suffixe));
             foreach (string suffixe in SuffixesSortie)
                 Assert.Equal("contenu de " + suffixe + "\r\n", File.ReadAllText(PathRegistry.SauvOutMiseAjour + Finess + "N001T002" + suffixe));
+        }
+
+        [Fact]
+        public void LesEntreesDePapricaSontChercheesDansLeDossierDuProgramme()
+        {
+            string programme = Environnement.Demarre() + "/entrees-" + Guid.NewGuid().ToString("N") + "/";
+            Directory.CreateDirectory(programme);
+            foreach (string nom in new[] { "paprica_APF1_000000000.20240310143000.zip", "paprica_APF2_000000000.20240310143000.zip" })
+                File.WriteAllText(programme + nom, "");
+            PathRegistry.Demarrage = programme;
+
+            FileInfo entree, sortie;
+            using (FermeBoites boites = new FermeBoites())
+            {
+                Assert.True(RecupArchive.RecuperationEntreePAPRICA(out entree, out sortie));
+                Assert.Empty(boites.Textes);
+            }
+            Assert.Equal("paprica_APF1_000000000.20240310143000.zip", entree.Name);
+            Assert.Equal("paprica_APF2_000000000.20240310143000.zip", sortie.Name);
         }
 
         [Fact]

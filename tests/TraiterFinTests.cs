@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using Quatevia.Pmsi.LamdaHad.Metier;
+using Quatevia.Pmsi.LamdaHad.Metier.Epop;
 using Quatevia.Pmsi.LamdaHad.Metier.Rapport;
 using Xunit;
 
@@ -74,12 +76,36 @@ namespace QuateviaHad.Tests
             Assert.Contains("Nombre de RPSS nouveaux : 1", synthese);
             Assert.Contains("Nombre d'anciens RPSS modifiés : 1", synthese);
             Assert.Contains("Nombre de RPSS supprimés : 1", synthese);
+            // les rapports ferment leurs connexions à la base (celles que d'autres n'ont pas fermées sont d'abord finalisées)
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            long ouvertures = SQLiteConnection.OpenCount, fermetures = SQLiteConnection.CloseCount;
+            Assert.True(GenerationRapport.GenererRapportFinal());
+            Assert.Equal(SQLiteConnection.OpenCount - ouvertures, SQLiteConnection.CloseCount - fermetures);
+
+            // fichiers « avant » : la seconde passe de l'index garde mois et année ; la première passe du MED ne garde que
+            // les séjours de la mise à jour (le 5, supprimé, n'y est que renuméroté)
+            Assert.Equal("0000000006B00000000000000000001B0000000001B0001B000B2024", File.ReadAllLines(Moteur.FichierRapssIndexBefore)[6]);
+            Assert.Equal(new[] { "00001", "00002", "00006", "00007", "00011" }, File.ReadAllLines(Moteur.FichierMedBefore).Select(l => l.Substring(17, 5)));
 
             Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_Structure.zip"));
             Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_ToolsEtPop.zip"));
             string export = Directory.GetFiles(PathRegistry.Export, Moteur.ChaineRacineNomTraitement + "*_HAD_INTER.CSV").Single();
             using (ZipArchive zip = ZipFile.OpenRead(export))
                 Assert.Equal(new[] { "archive.txt", Moteur.ChaineRacineNomTraitement + "_SignatureDATIM.dto" }, zip.Entries.Select(e => e.FullName));
+        }
+
+        [Fact]
+        public void SansSignatureDatimLExportNEstPasGenere()
+        {
+            Traite();
+            File.Delete(PathRegistry.Tables + "arbre_ghm.bin");
+
+            using (FermeBoites boites = new FermeBoites())
+            {
+                Assert.False(new Export().Creer());
+                Assert.Equal(new[] { "Message" }, boites.Textes);
+            }
         }
 
         [Fact]
