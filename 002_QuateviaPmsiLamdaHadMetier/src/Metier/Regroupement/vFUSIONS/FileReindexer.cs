@@ -1073,6 +1073,7 @@ namespace InterfaceMigration
 					outputLine +=  "B" ;
 					outputLine = outputLine + reader[5].ToString();
 					writer.WriteLine(outputLine);
+					previousNofiness = readerNofiness;
 				}
 				return true;
 			}
