@@ -939,8 +939,7 @@ namespace InterfaceMigration
 						currentFiness = line.Substring(17, 5);
 						if (finessMap.Contains(currentFiness))
 						{
-							string lineKey = line.Substring(17, 5);
-							if (!anonymisationFiness.Contains(lineKey))
+							if (!anonymisationFiness.Contains(currentFiness))
 							{
 								outputLine = line.Substring(0, 17) + finessMap[currentFiness].ToString().PadLeft(5, '0') + line.Substring(22);
 								medWriter.WriteLine(outputLine);
