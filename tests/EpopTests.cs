@@ -4,10 +4,10 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Quatevia.Pmsi.LamdaHad.Metier;
 using Quatevia.Pmsi.LamdaHad.Metier.Epop;
 using Quatevia.Pmsi.LamdaHad.UI.WinForm;
-using System.Windows.Forms;
 using Xunit;
 
 namespace QuateviaHad.Tests

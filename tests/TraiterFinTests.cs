@@ -87,6 +87,7 @@ namespace QuateviaHad.Tests
             // fichiers « avant » : la seconde passe de l'index garde mois et année ; la première passe du MED ne garde que
             // les séjours de la mise à jour (le 5, supprimé, n'y est que renuméroté)
             Assert.Equal("0000000006B00000000000000000001B0000000001B0001B000B2024", File.ReadAllLines(Moteur.FichierRapssIndexBefore)[6]);
+            Assert.Equal(new[] { "00001", "00002", "00006", "00007", "00011" }, File.ReadAllLines(Moteur.FichierMedBefore).Select(l => l.Substring(17, 5)));
             // deux RAPSS de suite d'un même patient (deux séquences) y gardent un seul numéro
             using (SQLiteConnection connexion = new SQLiteConnection(Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.StringConnexion + Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.connectionSQLite))
             {
@@ -95,7 +96,6 @@ namespace QuateviaHad.Tests
             }
             Type.GetType("InterfaceMigration.FileReindexer, QuateviaHad").GetMethod("WriteRapssIndexBefore", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Assert.Equal(new[] { "0000000006", "0000000006", "0000000007" }, File.ReadAllLines(Moteur.FichierRapssIndexBefore).Skip(6).Take(3).Select(l => l.Substring(0, 10)));
-            Assert.Equal(new[] { "00001", "00002", "00006", "00007", "00011" }, File.ReadAllLines(Moteur.FichierMedBefore).Select(l => l.Substring(17, 5)));
 
             Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_Structure.zip"));
             Assert.Contains(Directory.GetFiles(PathRegistry.Sauvegarde), f => f.EndsWith("_ToolsEtPop.zip"));
