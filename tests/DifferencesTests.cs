@@ -70,7 +70,7 @@ namespace QuateviaHad.Tests
         public void LArchiveEtLaMiseAJourSontImporteesAvecLeursDifferences()
         {
             RechercheDifferences(true);
-            string medArchive = StringLookup.StringTable.ETISmH2hG(1088), medMiseAJour = StringLookup.StringTable.ETISmH2hG(1120);
+            string medArchive = StringLookup.StringTable.GetString(1088), medMiseAJour = StringLookup.StringTable.GetString(1120);
             Assert.Equal(Tables.Concat(new[] { medArchive, medMiseAJour }), Lignes("SELECT name FROM sqlite_master WHERE type = 'table'"));
 
             // Archive : séjours 1 à 5 ; mise à jour : le 5 supprimé, le 6 nouveau

@@ -4,6 +4,7 @@ using Quatevia.Pmsi.Commun;
 using System.Threading;
 using Quatevia.Pmsi.LamdaHad.Metier;
 using Quatevia.Pmsi.LamdaHad.UI.WinForm;
+using StringLookup;
 
 namespace App.Startup
 {
@@ -18,7 +19,7 @@ namespace App.Startup
         {
             // Pour la gestion des mutex
             bool createdNew;
-            string nomApplication = StringTable.aVr1nVHDhWo7Kl0B8t.bi(2228);
+            string nomApplication = StringTable.GetString(2228);
             Mutex mutex = new Mutex(true, nomApplication, out createdNew);
 
             if (createdNew)
@@ -27,7 +28,7 @@ namespace App.Startup
                 PathRegistry.RecalculeRepertoire();
                 if (!Moteur.InitialiseRepTravailSvg())
                 {
-                    MessageBox.Show(StringTable.aVr1nVHDhWo7Kl0B8t.bi(2312));
+                    MessageBox.Show(StringTable.GetString(2312));
                 }
 
                 Application.Run(new frTraitement());
@@ -35,7 +36,7 @@ namespace App.Startup
             }
             else
             {
-                MessageBox.Show(StringTable.aVr1nVHDhWo7Kl0B8t.bi(2394), StringTable.aVr1nVHDhWo7Kl0B8t.bi(2484),
+                MessageBox.Show(StringTable.GetString(2394), StringTable.GetString(2484),
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 

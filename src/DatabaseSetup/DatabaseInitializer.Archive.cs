@@ -34,8 +34,8 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.ETISmH2hG(18840) +
-                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.ETISmH2hG(18868),
+                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(18840) +
+                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(18868),
                     requeteSq;
 
                 myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
@@ -44,28 +44,28 @@ namespace DatabaseSetup
 
                 myCommand = myconn.CreateCommand();
                 {
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(18942);
+                    requeteSq = StringLookup.StringTable.GetString(18942);
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(19168);
+                    requeteSq = StringLookup.StringTable.GetString(19168);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(19302);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(19302);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(19598);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(19598);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(19726);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(19726);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(19850);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(19850);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(19982);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(19982);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(20130);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(20130);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(20218);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(20218);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(20302);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(20302);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
@@ -79,10 +79,10 @@ namespace DatabaseSetup
             catch (System.Exception exc)
             {
                 string
-                    msg = string.Format(StringLookup.StringTable.ETISmH2hG(20394), System.Environment.NewLine, exc.Message);
+                    msg = string.Format(StringLookup.StringTable.GetString(20394), System.Environment.NewLine, exc.Message);
 
                 //Affichage du message d'erreur indiquant que la méthode se passe mal
-                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.ETISmH2hG(20598),
+                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.GetString(20598),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -114,8 +114,8 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.ETISmH2hG(20678) +
-                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.ETISmH2hG(20706),
+                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(20678) +
+                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(20706),
 
                     requeteSq;
 
@@ -125,30 +125,30 @@ namespace DatabaseSetup
                 myCommand = myconn.CreateCommand();
                 {
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(20780);
+                    requeteSq = StringLookup.StringTable.GetString(20780);
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(21004);
+                    requeteSq = StringLookup.StringTable.GetString(21004);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21138);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21138);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21434);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21434);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21538);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21538);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21674);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21674);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21806);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21806);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(21954);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(21954);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    myCommand.CommandText = StringLookup.StringTable.ETISmH2hG(22118);
+                    myCommand.CommandText = StringLookup.StringTable.GetString(22118);
                     myReader = myCommand.ExecuteReader();
 
                     if (myReader.Read())
@@ -163,13 +163,13 @@ namespace DatabaseSetup
                     myReader.Close();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(22188);
+                    requeteSq = StringLookup.StringTable.GetString(22188);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(22416);
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(22550);
+                    requeteSq = StringLookup.StringTable.GetString(22416);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(22550);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
@@ -181,12 +181,12 @@ namespace DatabaseSetup
             catch (System.Exception exc)
             {
                 string
-                    msg = StringLookup.StringTable.ETISmH2hG(22784);
+                    msg = StringLookup.StringTable.GetString(22784);
                 msg = msg + System.Environment.NewLine + System.Environment.NewLine;
                 msg += exc.Message;
 
                 //Affichage du message d'erreur indiquant que la méthode se passe mal
-                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.ETISmH2hG(22966),
+                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.GetString(22966),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -223,8 +223,8 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.ETISmH2hG(23048) +
-                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.ETISmH2hG(23076),
+                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(23048) +
+                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(23076),
                     requeteSq;
 
 
@@ -233,28 +233,28 @@ namespace DatabaseSetup
 
                 myCommand = myconn.CreateCommand();
                 {
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(23150);
+                    requeteSq = StringLookup.StringTable.GetString(23150);
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(23378);
+                    requeteSq = StringLookup.StringTable.GetString(23378);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(23514);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(23514);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(23794);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(23794);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(23922);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(23922);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(24046);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(24046);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(24178);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(24178);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(24326);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(24326);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(24418);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(24418);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(24506);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(24506);
 
 
 
@@ -268,10 +268,10 @@ namespace DatabaseSetup
             catch (System.Exception exc)
             {
                 string
-                    msg = string.Format(StringLookup.StringTable.ETISmH2hG(24602), System.Environment.NewLine, exc.Message);
+                    msg = string.Format(StringLookup.StringTable.GetString(24602), System.Environment.NewLine, exc.Message);
 
                 //Affichage du message d'erreur indiquant que la méthode se passe mal
-                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.ETISmH2hG(24808),
+                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.GetString(24808),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -300,8 +300,8 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.ETISmH2hG(24890) +
-                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.ETISmH2hG(24918),
+                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(24890) +
+                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(24918),
                     requeteSq;
 
 
@@ -311,35 +311,35 @@ namespace DatabaseSetup
 
                 myCommand = myconn.CreateCommand();
                 {
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(24992);
+                    requeteSq = StringLookup.StringTable.GetString(24992);
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(25138);
+                    requeteSq = StringLookup.StringTable.GetString(25138);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25218);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25218);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25308);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25308);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25414);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25414);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25530);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25530);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(25672);
+                    requeteSq = StringLookup.StringTable.GetString(25672);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25752);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25752);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25842);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25842);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(25958);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(25958);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26074);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26074);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
@@ -347,28 +347,28 @@ namespace DatabaseSetup
 
                     if (Quatevia.Pmsi.LamdaHad.Donnees.Indexation.CreationIndexHospPmsiArchive() == false) { return false; }
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(26160);
+                    requeteSq = StringLookup.StringTable.GetString(26160);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26212);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26212);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26282);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26282);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26384);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26384);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26446);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26446);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26558);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26558);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(26646);
+                    requeteSq = StringLookup.StringTable.GetString(26646);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26712);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26712);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26802);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26802);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(26852);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(26852);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
@@ -379,10 +379,10 @@ namespace DatabaseSetup
             catch (System.Exception exc)
             {
                 string
-                    msg = string.Format(StringLookup.StringTable.ETISmH2hG(26980), System.Environment.NewLine, exc.Message);
+                    msg = string.Format(StringLookup.StringTable.GetString(26980), System.Environment.NewLine, exc.Message);
 
                 //Affichage du message d'erreur indiquant que la méthode se passe mal
-                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.ETISmH2hG(27138),
+                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.GetString(27138),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -415,8 +415,8 @@ namespace DatabaseSetup
                 if (Quatevia.Pmsi.LamdaHad.Donnees.Indexation.CreationIndexAnoModifies() == false) { return false; }
 
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.ETISmH2hG(27216) +
-                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.ETISmH2hG(27244),
+                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(27216) +
+                    Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(27244),
 
                     requeteSq;
 
@@ -426,13 +426,13 @@ namespace DatabaseSetup
 
                 myCommand = myconn.CreateCommand();
                 {
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(27318);
+                    requeteSq = StringLookup.StringTable.GetString(27318);
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(27550);
+                    requeteSq = StringLookup.StringTable.GetString(27550);
 
                     myCommand.CommandText = requeteSq;
                     myReader = myCommand.ExecuteReader();
@@ -449,30 +449,30 @@ namespace DatabaseSetup
                     myReader.Close();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(27618);
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(27672);
+                    requeteSq = StringLookup.StringTable.GetString(27618);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(27672);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(27772);
+                    requeteSq = StringLookup.StringTable.GetString(27772);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(27910);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(27910);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(28092);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(28092);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(28154);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(28154);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
 
 
-                    requeteSq = StringLookup.StringTable.ETISmH2hG(28246);
+                    requeteSq = StringLookup.StringTable.GetString(28246);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(28378);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(28378);
 
-                    requeteSq = requeteSq + StringLookup.StringTable.ETISmH2hG(28600);
+                    requeteSq = requeteSq + StringLookup.StringTable.GetString(28600);
 
                     myCommand.CommandText = requeteSq;
                     myCommand.ExecuteNonQuery();
@@ -483,14 +483,14 @@ namespace DatabaseSetup
             catch (System.Exception exc)
             {
                 string
-                    msg = StringLookup.StringTable.ETISmH2hG(28644);
+                    msg = StringLookup.StringTable.GetString(28644);
 
-                msg = msg + StringLookup.StringTable.ETISmH2hG(28848);
+                msg = msg + StringLookup.StringTable.GetString(28848);
                 msg = msg + System.Environment.NewLine + System.Environment.NewLine + exc.Message;
 
 
                 //Affichage du message d'erreur indiquant que la méthode se passe mal
-                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.ETISmH2hG(28906),
+                System.Windows.Forms.MessageBox.Show(msg, StringLookup.StringTable.GetString(28906),
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }

@@ -25,7 +25,7 @@ namespace DatabaseSetup2
             }
             catch (Exception e)
             {
-                MessageBox.Show(StringLookup.StringTable.ETISmH2hG(74878) + e.Message);
+                MessageBox.Show(StringLookup.StringTable.GetString(74878) + e.Message);
             }
             return true;
         }
@@ -40,18 +40,18 @@ namespace DatabaseSetup2
                 string sConn;
                 string sRequete;
 
-                sConn = StringLookup.StringTable.ETISmH2hG(74912) + paramSQLite.connectionSQLite;
+                sConn = StringLookup.StringTable.GetString(74912) + paramSQLite.connectionSQLite;
 
                 conn = new SQLiteConnection(sConn);
                 conn.Open();
 
                 command = conn.CreateCommand();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(74942);
+                command.CommandText = StringLookup.StringTable.GetString(74942);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(75082);
-                sRequete += StringLookup.StringTable.ETISmH2hG(75172);
+                sRequete = StringLookup.StringTable.GetString(75082);
+                sRequete += StringLookup.StringTable.GetString(75172);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
@@ -75,99 +75,99 @@ namespace DatabaseSetup2
                     transaction.Commit();
                 }
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(75232);
-                sRequete += StringLookup.StringTable.ETISmH2hG(75322);
+                sRequete = StringLookup.StringTable.GetString(75232);
+                sRequete += StringLookup.StringTable.GetString(75322);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(75374);
-                sRequete += StringLookup.StringTable.ETISmH2hG(75464);
+                sRequete = StringLookup.StringTable.GetString(75374);
+                sRequete += StringLookup.StringTable.GetString(75464);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(75522);
+                command.CommandText = StringLookup.StringTable.GetString(75522);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(75806);
-                sRequete += StringLookup.StringTable.ETISmH2hG(75978);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76186);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76254);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76354);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76450);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76562);
+                sRequete = StringLookup.StringTable.GetString(75806);
+                sRequete += StringLookup.StringTable.GetString(75978);
+                sRequete += StringLookup.StringTable.GetString(76186);
+                sRequete += StringLookup.StringTable.GetString(76254);
+                sRequete += StringLookup.StringTable.GetString(76354);
+                sRequete += StringLookup.StringTable.GetString(76450);
+                sRequete += StringLookup.StringTable.GetString(76562);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(76716);
-                sRequete += StringLookup.StringTable.ETISmH2hG(76884);
-                sRequete += StringLookup.StringTable.ETISmH2hG(77092);
-                sRequete += StringLookup.StringTable.ETISmH2hG(77160);
-                sRequete += StringLookup.StringTable.ETISmH2hG(77260);
-                sRequete += StringLookup.StringTable.ETISmH2hG(77356);
-                sRequete += StringLookup.StringTable.ETISmH2hG(77468);
+                sRequete = StringLookup.StringTable.GetString(76716);
+                sRequete += StringLookup.StringTable.GetString(76884);
+                sRequete += StringLookup.StringTable.GetString(77092);
+                sRequete += StringLookup.StringTable.GetString(77160);
+                sRequete += StringLookup.StringTable.GetString(77260);
+                sRequete += StringLookup.StringTable.GetString(77356);
+                sRequete += StringLookup.StringTable.GetString(77468);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
                 if (Moteur.BooleenPresenceFichierMedicament)
                 {
-                    sRequete = StringLookup.StringTable.ETISmH2hG(77622);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(77790);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(77998);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78064);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78162);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78256);
+                    sRequete = StringLookup.StringTable.GetString(77622);
+                    sRequete += StringLookup.StringTable.GetString(77790);
+                    sRequete += StringLookup.StringTable.GetString(77998);
+                    sRequete += StringLookup.StringTable.GetString(78064);
+                    sRequete += StringLookup.StringTable.GetString(78162);
+                    sRequete += StringLookup.StringTable.GetString(78256);
                     command.CommandText = sRequete;
                     command.ExecuteNonQuery();
 
-                    sRequete = StringLookup.StringTable.ETISmH2hG(78410);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78578);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78786);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78852);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(78950);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79044);
+                    sRequete = StringLookup.StringTable.GetString(78410);
+                    sRequete += StringLookup.StringTable.GetString(78578);
+                    sRequete += StringLookup.StringTable.GetString(78786);
+                    sRequete += StringLookup.StringTable.GetString(78852);
+                    sRequete += StringLookup.StringTable.GetString(78950);
+                    sRequete += StringLookup.StringTable.GetString(79044);
                     command.CommandText = sRequete;
                     command.ExecuteNonQuery();
 
-                    sRequete = StringLookup.StringTable.ETISmH2hG(79198);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79366);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79558);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79622);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79718);
-                    sRequete += StringLookup.StringTable.ETISmH2hG(79810);
+                    sRequete = StringLookup.StringTable.GetString(79198);
+                    sRequete += StringLookup.StringTable.GetString(79366);
+                    sRequete += StringLookup.StringTable.GetString(79558);
+                    sRequete += StringLookup.StringTable.GetString(79622);
+                    sRequete += StringLookup.StringTable.GetString(79718);
+                    sRequete += StringLookup.StringTable.GetString(79810);
                     command.CommandText = sRequete;
                     command.ExecuteNonQuery();
                 }
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(79952);
+                command.CommandText = StringLookup.StringTable.GetString(79952);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(80238);
-                sRequete += StringLookup.StringTable.ETISmH2hG(80412);
-                sRequete += StringLookup.StringTable.ETISmH2hG(80672);
-                sRequete += StringLookup.StringTable.ETISmH2hG(80754);
-                sRequete += StringLookup.StringTable.ETISmH2hG(80868);
-                sRequete += StringLookup.StringTable.ETISmH2hG(81022);
+                sRequete = StringLookup.StringTable.GetString(80238);
+                sRequete += StringLookup.StringTable.GetString(80412);
+                sRequete += StringLookup.StringTable.GetString(80672);
+                sRequete += StringLookup.StringTable.GetString(80754);
+                sRequete += StringLookup.StringTable.GetString(80868);
+                sRequete += StringLookup.StringTable.GetString(81022);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(81176);
+                command.CommandText = StringLookup.StringTable.GetString(81176);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(81410);
-                sRequete += StringLookup.StringTable.ETISmH2hG(81524);
-                sRequete += StringLookup.StringTable.ETISmH2hG(81630);
-                sRequete += StringLookup.StringTable.ETISmH2hG(81688);
+                sRequete = StringLookup.StringTable.GetString(81410);
+                sRequete += StringLookup.StringTable.GetString(81524);
+                sRequete += StringLookup.StringTable.GetString(81630);
+                sRequete += StringLookup.StringTable.GetString(81688);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(81754);
+                command.CommandText = StringLookup.StringTable.GetString(81754);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(82078);
-                sRequete += StringLookup.StringTable.ETISmH2hG(82272);
-                sRequete += StringLookup.StringTable.ETISmH2hG(82676);
-                sRequete += StringLookup.StringTable.ETISmH2hG(82780);
-                sRequete += StringLookup.StringTable.ETISmH2hG(82916);
+                sRequete = StringLookup.StringTable.GetString(82078);
+                sRequete += StringLookup.StringTable.GetString(82272);
+                sRequete += StringLookup.StringTable.GetString(82676);
+                sRequete += StringLookup.StringTable.GetString(82780);
+                sRequete += StringLookup.StringTable.GetString(82916);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
@@ -176,13 +176,13 @@ namespace DatabaseSetup2
             catch (Exception e)
             {
                 string s;
-                s = StringLookup.StringTable.ETISmH2hG(83182);
-                s += StringLookup.StringTable.ETISmH2hG(83406);
+                s = StringLookup.StringTable.GetString(83182);
+                s += StringLookup.StringTable.GetString(83406);
                 s += System.Environment.NewLine;
                 s += System.Environment.NewLine;
                 s += e.Message;
                 MessageBox.Show(s,
-                                StringLookup.StringTable.ETISmH2hG(83464),
+                                StringLookup.StringTable.GetString(83464),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                 return false;
@@ -210,47 +210,47 @@ namespace DatabaseSetup2
 
             try
             {
-                sConn = StringLookup.StringTable.ETISmH2hG(83584) + paramSQLite.connectionSQLite;
+                sConn = StringLookup.StringTable.GetString(83584) + paramSQLite.connectionSQLite;
 
                 conn = new SQLiteConnection(sConn);
                 conn.Open();
 
                 command = conn.CreateCommand();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(83614);
+                command.CommandText = StringLookup.StringTable.GetString(83614);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(83934);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84124);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84424);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84494);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84596);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84694);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84808);
-                sRequete += StringLookup.StringTable.ETISmH2hG(84884);
+                sRequete = StringLookup.StringTable.GetString(83934);
+                sRequete += StringLookup.StringTable.GetString(84124);
+                sRequete += StringLookup.StringTable.GetString(84424);
+                sRequete += StringLookup.StringTable.GetString(84494);
+                sRequete += StringLookup.StringTable.GetString(84596);
+                sRequete += StringLookup.StringTable.GetString(84694);
+                sRequete += StringLookup.StringTable.GetString(84808);
+                sRequete += StringLookup.StringTable.GetString(84884);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(85026);
+                command.CommandText = StringLookup.StringTable.GetString(85026);
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(85222);
+                command.CommandText = StringLookup.StringTable.GetString(85222);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(85552);
-                sRequete += StringLookup.StringTable.ETISmH2hG(85650);
-                sRequete += StringLookup.StringTable.ETISmH2hG(85740);
+                sRequete = StringLookup.StringTable.GetString(85552);
+                sRequete += StringLookup.StringTable.GetString(85650);
+                sRequete += StringLookup.StringTable.GetString(85740);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(85774);
-                sRequete += StringLookup.StringTable.ETISmH2hG(85972);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86272);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86392);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86490);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86584);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86694);
-                sRequete += StringLookup.StringTable.ETISmH2hG(86818);
+                sRequete = StringLookup.StringTable.GetString(85774);
+                sRequete += StringLookup.StringTable.GetString(85972);
+                sRequete += StringLookup.StringTable.GetString(86272);
+                sRequete += StringLookup.StringTable.GetString(86392);
+                sRequete += StringLookup.StringTable.GetString(86490);
+                sRequete += StringLookup.StringTable.GetString(86584);
+                sRequete += StringLookup.StringTable.GetString(86694);
+                sRequete += StringLookup.StringTable.GetString(86818);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
@@ -259,13 +259,13 @@ namespace DatabaseSetup2
             catch (Exception e)
             {
                 string s;
-                s = StringLookup.StringTable.ETISmH2hG(86978);
-                s += StringLookup.StringTable.ETISmH2hG(87198);
+                s = StringLookup.StringTable.GetString(86978);
+                s += StringLookup.StringTable.GetString(87198);
                 s += System.Environment.NewLine;
                 s += System.Environment.NewLine;
                 s += e.Message;
                 MessageBox.Show(s,
-                                StringLookup.StringTable.ETISmH2hG(87256),
+                                StringLookup.StringTable.GetString(87256),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                 return false;
@@ -293,102 +293,102 @@ namespace DatabaseSetup2
 
             try
             {
-                sConn = StringLookup.StringTable.ETISmH2hG(87372) + paramSQLite.connectionSQLite;
+                sConn = StringLookup.StringTable.GetString(87372) + paramSQLite.connectionSQLite;
 
                 conn = new SQLiteConnection(sConn);
                 conn.Open();
 
                 command = conn.CreateCommand();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(87402);
+                command.CommandText = StringLookup.StringTable.GetString(87402);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(87550);
-                sRequete += StringLookup.StringTable.ETISmH2hG(87648);
+                sRequete = StringLookup.StringTable.GetString(87550);
+                sRequete += StringLookup.StringTable.GetString(87648);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(87712);
-                sRequete += StringLookup.StringTable.ETISmH2hG(87810);
+                sRequete = StringLookup.StringTable.GetString(87712);
+                sRequete += StringLookup.StringTable.GetString(87810);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(87890);
-                sRequete += StringLookup.StringTable.ETISmH2hG(87988);
+                sRequete = StringLookup.StringTable.GetString(87890);
+                sRequete += StringLookup.StringTable.GetString(87988);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(88076);
-                sRequete += StringLookup.StringTable.ETISmH2hG(88174);
+                sRequete = StringLookup.StringTable.GetString(88076);
+                sRequete += StringLookup.StringTable.GetString(88174);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(88268);
-                sRequete += StringLookup.StringTable.ETISmH2hG(88366);
+                sRequete = StringLookup.StringTable.GetString(88268);
+                sRequete += StringLookup.StringTable.GetString(88366);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(88466);
+                command.CommandText = StringLookup.StringTable.GetString(88466);
                 command.ExecuteNonQuery();
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(88830);
+                command.CommandText = StringLookup.StringTable.GetString(88830);
                 command.ExecuteNonQuery();
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(88950);
+                command.CommandText = StringLookup.StringTable.GetString(88950);
                 command.ExecuteNonQuery();
-                command.CommandText = StringLookup.StringTable.ETISmH2hG(89082);
+                command.CommandText = StringLookup.StringTable.GetString(89082);
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(89268);
-                sRequete += StringLookup.StringTable.ETISmH2hG(89480);
-                sRequete += StringLookup.StringTable.ETISmH2hG(89872);
+                sRequete = StringLookup.StringTable.GetString(89268);
+                sRequete += StringLookup.StringTable.GetString(89480);
+                sRequete += StringLookup.StringTable.GetString(89872);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(89950);
-                sRequete += StringLookup.StringTable.ETISmH2hG(90162);
-                sRequete += StringLookup.StringTable.ETISmH2hG(90684);
-                sRequete += StringLookup.StringTable.ETISmH2hG(90736);
+                sRequete = StringLookup.StringTable.GetString(89950);
+                sRequete += StringLookup.StringTable.GetString(90162);
+                sRequete += StringLookup.StringTable.GetString(90684);
+                sRequete += StringLookup.StringTable.GetString(90736);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(90820);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91032);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91424);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91576);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91692);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91796);
-                sRequete += StringLookup.StringTable.ETISmH2hG(91916);
-                sRequete += StringLookup.StringTable.ETISmH2hG(92086);
-                sRequete += StringLookup.StringTable.ETISmH2hG(92166);
+                sRequete = StringLookup.StringTable.GetString(90820);
+                sRequete += StringLookup.StringTable.GetString(91032);
+                sRequete += StringLookup.StringTable.GetString(91424);
+                sRequete += StringLookup.StringTable.GetString(91576);
+                sRequete += StringLookup.StringTable.GetString(91692);
+                sRequete += StringLookup.StringTable.GetString(91796);
+                sRequete += StringLookup.StringTable.GetString(91916);
+                sRequete += StringLookup.StringTable.GetString(92086);
+                sRequete += StringLookup.StringTable.GetString(92166);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(92240);
-                sRequete += StringLookup.StringTable.ETISmH2hG(92452);
-                sRequete += StringLookup.StringTable.ETISmH2hG(92844);
-                sRequete += StringLookup.StringTable.ETISmH2hG(93004);
-                sRequete += StringLookup.StringTable.ETISmH2hG(93166);
-                sRequete += StringLookup.StringTable.ETISmH2hG(93246);
-                sRequete += StringLookup.StringTable.ETISmH2hG(93316);
+                sRequete = StringLookup.StringTable.GetString(92240);
+                sRequete += StringLookup.StringTable.GetString(92452);
+                sRequete += StringLookup.StringTable.GetString(92844);
+                sRequete += StringLookup.StringTable.GetString(93004);
+                sRequete += StringLookup.StringTable.GetString(93166);
+                sRequete += StringLookup.StringTable.GetString(93246);
+                sRequete += StringLookup.StringTable.GetString(93316);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(93604);
-                sRequete += StringLookup.StringTable.ETISmH2hG(93816);
-                sRequete += StringLookup.StringTable.ETISmH2hG(94208);
-                sRequete += StringLookup.StringTable.ETISmH2hG(94368);
-                sRequete += StringLookup.StringTable.ETISmH2hG(94520);
-                sRequete += StringLookup.StringTable.ETISmH2hG(94600);
+                sRequete = StringLookup.StringTable.GetString(93604);
+                sRequete += StringLookup.StringTable.GetString(93816);
+                sRequete += StringLookup.StringTable.GetString(94208);
+                sRequete += StringLookup.StringTable.GetString(94368);
+                sRequete += StringLookup.StringTable.GetString(94520);
+                sRequete += StringLookup.StringTable.GetString(94600);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
-                sRequete = StringLookup.StringTable.ETISmH2hG(94888);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95100);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95468);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95638);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95800);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95878);
-                sRequete += StringLookup.StringTable.ETISmH2hG(95948);
-                sRequete += StringLookup.StringTable.ETISmH2hG(96024);
+                sRequete = StringLookup.StringTable.GetString(94888);
+                sRequete += StringLookup.StringTable.GetString(95100);
+                sRequete += StringLookup.StringTable.GetString(95468);
+                sRequete += StringLookup.StringTable.GetString(95638);
+                sRequete += StringLookup.StringTable.GetString(95800);
+                sRequete += StringLookup.StringTable.GetString(95878);
+                sRequete += StringLookup.StringTable.GetString(95948);
+                sRequete += StringLookup.StringTable.GetString(96024);
                 command.CommandText = sRequete;
                 command.ExecuteNonQuery();
 
@@ -397,13 +397,13 @@ namespace DatabaseSetup2
             catch (Exception e)
             {
                 string s;
-                s = StringLookup.StringTable.ETISmH2hG(96200);
-                s += StringLookup.StringTable.ETISmH2hG(96418);
+                s = StringLookup.StringTable.GetString(96200);
+                s += StringLookup.StringTable.GetString(96418);
                 s += System.Environment.NewLine;
                 s += System.Environment.NewLine;
                 s += e.Message;
                 MessageBox.Show(s,
-                                StringLookup.StringTable.ETISmH2hG(96476),
+                                StringLookup.StringTable.GetString(96476),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                 return false;

@@ -25,23 +25,23 @@ namespace FileExport
             try
             {
                 WriteStatusScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(48732), out fileSize, out errorSize);
+                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(48732), out fileSize, out errorSize);
                 if (errorSize == 0x0ul)
                 {
                     result = true;
                 }
                 else
                 {
-                    message = StringLookup.StringTable.ETISmH2hG(48766);
-                    MessageBox.Show(message, StringLookup.StringTable.ETISmH2hG(49078), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    message = StringLookup.StringTable.GetString(48766);
+                    MessageBox.Show(message, StringLookup.StringTable.GetString(49078), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     result = false;
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = StringLookup.StringTable.ETISmH2hG(49206);
+                errorMessage = StringLookup.StringTable.GetString(49206);
                 errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + ex.Message;
-                MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(49384), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(49384), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 result = false;
             }
 
@@ -62,29 +62,29 @@ namespace FileExport
                 string errorMessage;
                 try
                 {
-                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(49492);
+                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(49492);
                     scriptStream = new FileStream(scriptPath, FileMode.Create, FileAccess.ReadWrite);
                     scriptWriter = new StreamWriter(scriptStream, Encoding.Default);
-                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(49526);
+                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(49526);
                     outputPath = Moteur.FichierStaAfter;
                     if (File.Exists(outputPath) == true)
                     {
                         File.Delete(outputPath);
                     }
 
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49568) + inputPath + StringLookup.StringTable.ETISmH2hG(49592));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49598) + outputPath + StringLookup.StringTable.ETISmH2hG(49624));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49630) + '"' + StringLookup.StringTable.ETISmH2hG(49672) + '"' + StringLookup.StringTable.ETISmH2hG(49684) + '"' + StringLookup.StringTable.ETISmH2hG(49692) + '"' + StringLookup.StringTable.ETISmH2hG(49714));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49720) + 9 + StringLookup.StringTable.ETISmH2hG(49758));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49768) + 14 + StringLookup.StringTable.ETISmH2hG(49806));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(49816) + 18 + StringLookup.StringTable.ETISmH2hG(49854));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49568) + inputPath + StringLookup.StringTable.GetString(49592));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49598) + outputPath + StringLookup.StringTable.GetString(49624));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49630) + '"' + StringLookup.StringTable.GetString(49672) + '"' + StringLookup.StringTable.GetString(49684) + '"' + StringLookup.StringTable.GetString(49692) + '"' + StringLookup.StringTable.GetString(49714));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49720) + 9 + StringLookup.StringTable.GetString(49758));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49768) + 14 + StringLookup.StringTable.GetString(49806));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(49816) + 18 + StringLookup.StringTable.GetString(49854));
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(49864);
+                    errorMessage = StringLookup.StringTable.GetString(49864);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine;
                     errorMessage = errorMessage + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(50008), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(50008), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             finally
@@ -117,23 +117,23 @@ namespace FileExport
 
                 try
                 {
-                    if (File.Exists(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50082)) == false)
+                    if (File.Exists(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50082)) == false)
                     {
                         writer = new StreamWriter(Moteur.FichierLegAfter, false, Encoding.Default);
                     }
                     else
                     {
                         WriteLegacyScript();
-                        QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50124), out fileSize, out errorSize);
+                        QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50124), out fileSize, out errorSize);
                         if (errorSize != 0x0ul)
                         {
-                            message = StringLookup.StringTable.ETISmH2hG(50158);
-                            MessageBox.Show(message, StringLookup.StringTable.ETISmH2hG(50470), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            message = StringLookup.StringTable.GetString(50158);
+                            MessageBox.Show(message, StringLookup.StringTable.GetString(50470), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             result = false;
                             return result;
                         }
 
-                        reader = new StreamReader(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50598), Encoding.Default);
+                        reader = new StreamReader(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50598), Encoding.Default);
                         writer = new StreamWriter(Moteur.FichierLegAfter, false, Encoding.Default);
                         while ((line = reader.ReadLine()) != null)
                         {
@@ -145,9 +145,9 @@ namespace FileExport
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(50634);
+                    errorMessage = StringLookup.StringTable.GetString(50634);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(50812), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(50812), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     result = false;
                 }
             }
@@ -180,29 +180,29 @@ namespace FileExport
                 string errorMessage;
                 try
                 {
-                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50920);
+                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50920);
                     scriptStream = new FileStream(scriptPath, FileMode.Create, FileAccess.ReadWrite);
                     scriptWriter = new StreamWriter(scriptStream, Encoding.Default);
-                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50954);
-                    outputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(50996);
+                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50954);
+                    outputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50996);
                     if (File.Exists(outputPath) == true)
                     {
                         File.Delete(outputPath);
                     }
 
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51032) + inputPath + StringLookup.StringTable.ETISmH2hG(51056));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51062) + outputPath + StringLookup.StringTable.ETISmH2hG(51088));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51094) + '"' + StringLookup.StringTable.ETISmH2hG(51136) + '"' + StringLookup.StringTable.ETISmH2hG(51148) + '"' + StringLookup.StringTable.ETISmH2hG(51156) + '"' + StringLookup.StringTable.ETISmH2hG(51178));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51184));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51230));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(51276));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51032) + inputPath + StringLookup.StringTable.GetString(51056));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51062) + outputPath + StringLookup.StringTable.GetString(51088));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51094) + '"' + StringLookup.StringTable.GetString(51136) + '"' + StringLookup.StringTable.GetString(51148) + '"' + StringLookup.StringTable.GetString(51156) + '"' + StringLookup.StringTable.GetString(51178));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51184));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51230));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(51276));
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(51322);
+                    errorMessage = StringLookup.StringTable.GetString(51322);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine;
                     errorMessage = errorMessage + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(51466), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(51466), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             finally
@@ -229,7 +229,7 @@ namespace FileExport
             try
             {
                 WriteRapssScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(51540), out fileSize, out errorSize);
+                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(51540), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -237,16 +237,16 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.ETISmH2hG(51578);
-                    MessageBox.Show(message, StringLookup.StringTable.ETISmH2hG(51894), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    message = StringLookup.StringTable.GetString(51578);
+                    MessageBox.Show(message, StringLookup.StringTable.GetString(51894), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = StringLookup.StringTable.ETISmH2hG(52026);
+                errorMessage = StringLookup.StringTable.GetString(52026);
                 errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + ex.Message;
-                MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(52208), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(52208), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
         }
@@ -265,29 +265,29 @@ namespace FileExport
                 string errorMessage;
                 try
                 {
-                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(52320);
+                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(52320);
                     scriptStream = new FileStream(scriptPath, FileMode.Create, FileAccess.ReadWrite);
                     scriptWriter = new StreamWriter(scriptStream, Encoding.Default);
-                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(52358);
+                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(52358);
                     outputPath = Moteur.FichierRapssAfter;
                     if (File.Exists(outputPath) == true)
                     {
                         File.Delete(outputPath);
                     }
 
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52404) + inputPath + StringLookup.StringTable.ETISmH2hG(52428));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52434) + outputPath + StringLookup.StringTable.ETISmH2hG(52460));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52466) + '"' + StringLookup.StringTable.ETISmH2hG(52508) + '"' + StringLookup.StringTable.ETISmH2hG(52520) + '"' + StringLookup.StringTable.ETISmH2hG(52528) + '"' + StringLookup.StringTable.ETISmH2hG(52550));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52556) + 21 + StringLookup.StringTable.ETISmH2hG(52594));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52604) + 62 + StringLookup.StringTable.ETISmH2hG(52642));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(52652) + 112 + StringLookup.StringTable.ETISmH2hG(52690));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52404) + inputPath + StringLookup.StringTable.GetString(52428));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52434) + outputPath + StringLookup.StringTable.GetString(52460));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52466) + '"' + StringLookup.StringTable.GetString(52508) + '"' + StringLookup.StringTable.GetString(52520) + '"' + StringLookup.StringTable.GetString(52528) + '"' + StringLookup.StringTable.GetString(52550));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52556) + 21 + StringLookup.StringTable.GetString(52594));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52604) + 62 + StringLookup.StringTable.GetString(52642));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(52652) + 112 + StringLookup.StringTable.GetString(52690));
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(52700);
+                    errorMessage = StringLookup.StringTable.GetString(52700);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine;
                     errorMessage = errorMessage + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(52848), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(52848), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             finally
@@ -314,7 +314,7 @@ namespace FileExport
             try
             {
                 WriteAnoScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(52926), out fileSize, out errorSize);
+                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(52926), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -322,16 +322,16 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.ETISmH2hG(52960);
-                    MessageBox.Show(message, StringLookup.StringTable.ETISmH2hG(53276), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    message = StringLookup.StringTable.GetString(52960);
+                    MessageBox.Show(message, StringLookup.StringTable.GetString(53276), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = StringLookup.StringTable.ETISmH2hG(53408);
+                errorMessage = StringLookup.StringTable.GetString(53408);
                 errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + ex.Message;
-                MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(53590), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(53590), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
         }
@@ -349,27 +349,27 @@ namespace FileExport
                 string errorMessage;
                 try
                 {
-                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(53702);
+                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(53702);
                     scriptStream = new FileStream(scriptPath, FileMode.Create, FileAccess.ReadWrite);
                     scriptWriter = new StreamWriter(scriptStream, Encoding.Default);
-                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(53736);
+                    inputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(53736);
                     outputPath = Moteur.FichierAnoAfter;
                     if (File.Exists(outputPath) == true)
                     {
                         File.Delete(outputPath);
                     }
 
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(53778) + inputPath + StringLookup.StringTable.ETISmH2hG(53802));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(53808) + outputPath + StringLookup.StringTable.ETISmH2hG(53834));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(53840) + '"' + StringLookup.StringTable.ETISmH2hG(53882) + '"' + StringLookup.StringTable.ETISmH2hG(53894) + '"' + StringLookup.StringTable.ETISmH2hG(53902) + '"' + StringLookup.StringTable.ETISmH2hG(53924));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(53930) + 59 + StringLookup.StringTable.ETISmH2hG(53968));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(53778) + inputPath + StringLookup.StringTable.GetString(53802));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(53808) + outputPath + StringLookup.StringTable.GetString(53834));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(53840) + '"' + StringLookup.StringTable.GetString(53882) + '"' + StringLookup.StringTable.GetString(53894) + '"' + StringLookup.StringTable.GetString(53902) + '"' + StringLookup.StringTable.GetString(53924));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(53930) + 59 + StringLookup.StringTable.GetString(53968));
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(53978);
+                    errorMessage = StringLookup.StringTable.GetString(53978);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine;
                     errorMessage = errorMessage + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(54122), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(54122), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             finally
@@ -396,7 +396,7 @@ namespace FileExport
             try
             {
                 WriteSourceScript(source);
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(54196), out fileSize, out errorSize);
+                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(54196), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -404,16 +404,16 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.ETISmH2hG(54220);
-                    MessageBox.Show(message, StringLookup.StringTable.ETISmH2hG(54426), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    message = StringLookup.StringTable.GetString(54220);
+                    MessageBox.Show(message, StringLookup.StringTable.GetString(54426), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = StringLookup.StringTable.ETISmH2hG(54546) + source + StringLookup.StringTable.ETISmH2hG(54660);
+                errorMessage = StringLookup.StringTable.GetString(54546) + source + StringLookup.StringTable.GetString(54660);
                 errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + ex.Message;
-                MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(54722), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(54722), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
         }
@@ -431,7 +431,7 @@ namespace FileExport
                 string errorMessage;
                 try
                 {
-                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(54822);
+                    scriptPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(54822);
                     if (File.Exists(scriptPath) == true)
                     {
                         File.Delete(scriptPath);
@@ -439,25 +439,25 @@ namespace FileExport
 
                     scriptStream = new FileStream(scriptPath, FileMode.Create, FileAccess.ReadWrite);
                     scriptWriter = new StreamWriter(scriptStream, Encoding.Default);
-                    outputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.ETISmH2hG(54846);
+                    outputPath = PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(54846);
                     if (File.Exists(outputPath) == true)
                     {
                         File.Delete(outputPath);
                     }
 
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(54878) + source + StringLookup.StringTable.ETISmH2hG(54902));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(54908) + outputPath + StringLookup.StringTable.ETISmH2hG(54934));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(54940) + '"' + StringLookup.StringTable.ETISmH2hG(54982) + '"' + StringLookup.StringTable.ETISmH2hG(54994) + '"' + StringLookup.StringTable.ETISmH2hG(55002) + '"' + StringLookup.StringTable.ETISmH2hG(55024));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(55030) + 17 + StringLookup.StringTable.ETISmH2hG(55068));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(55078) + 22 + StringLookup.StringTable.ETISmH2hG(55116));
-                    scriptWriter.WriteLine(StringLookup.StringTable.ETISmH2hG(55126) + 26 + StringLookup.StringTable.ETISmH2hG(55164));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(54878) + source + StringLookup.StringTable.GetString(54902));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(54908) + outputPath + StringLookup.StringTable.GetString(54934));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(54940) + '"' + StringLookup.StringTable.GetString(54982) + '"' + StringLookup.StringTable.GetString(54994) + '"' + StringLookup.StringTable.GetString(55002) + '"' + StringLookup.StringTable.GetString(55024));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(55030) + 17 + StringLookup.StringTable.GetString(55068));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(55078) + 22 + StringLookup.StringTable.GetString(55116));
+                    scriptWriter.WriteLine(StringLookup.StringTable.GetString(55126) + 26 + StringLookup.StringTable.GetString(55164));
                 }
                 catch (Exception ex)
                 {
-                    errorMessage = StringLookup.StringTable.ETISmH2hG(55174) + source + StringLookup.StringTable.ETISmH2hG(55254);
+                    errorMessage = StringLookup.StringTable.GetString(55174) + source + StringLookup.StringTable.GetString(55254);
                     errorMessage = errorMessage + Environment.NewLine + Environment.NewLine;
                     errorMessage = errorMessage + ex.Message;
-                    MessageBox.Show(errorMessage, StringLookup.StringTable.ETISmH2hG(55316), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(errorMessage, StringLookup.StringTable.GetString(55316), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             finally

@@ -48,19 +48,19 @@ namespace LookupStrings
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static ConstantStrings()
             {
-                BasePrefix = StringTable.ETISmH2hG(0);
-                FirstSegment = BasePrefix + StringTable.ETISmH2hG(26);
-                SecondSegment = BasePrefix + StringTable.ETISmH2hG(130);
-                ThirdSegment = BasePrefix + StringTable.ETISmH2hG(198);
-                FourthSegment = BasePrefix + StringTable.ETISmH2hG(278);
-                FifthSegment = BasePrefix + StringTable.ETISmH2hG(386);
-                SixthSegment = BasePrefix + StringTable.ETISmH2hG(466);
-                SeventhSegment = BasePrefix + StringTable.ETISmH2hG(538);
-                EighthSegment = BasePrefix + StringTable.ETISmH2hG(610);
-                NinthSegment = BasePrefix + StringTable.ETISmH2hG(710);
-                TenthSegment = BasePrefix + StringTable.ETISmH2hG(770);
-                EleventhSegment = BasePrefix + StringTable.ETISmH2hG(866);
-                TwelfthSegment = BasePrefix + StringTable.ETISmH2hG(974);
+                BasePrefix = StringTable.GetString(0);
+                FirstSegment = BasePrefix + StringTable.GetString(26);
+                SecondSegment = BasePrefix + StringTable.GetString(130);
+                ThirdSegment = BasePrefix + StringTable.GetString(198);
+                FourthSegment = BasePrefix + StringTable.GetString(278);
+                FifthSegment = BasePrefix + StringTable.GetString(386);
+                SixthSegment = BasePrefix + StringTable.GetString(466);
+                SeventhSegment = BasePrefix + StringTable.GetString(538);
+                EighthSegment = BasePrefix + StringTable.GetString(610);
+                NinthSegment = BasePrefix + StringTable.GetString(710);
+                TenthSegment = BasePrefix + StringTable.GetString(770);
+                EleventhSegment = BasePrefix + StringTable.GetString(866);
+                TwelfthSegment = BasePrefix + StringTable.GetString(974);
             }
 
         }

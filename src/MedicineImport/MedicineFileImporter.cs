@@ -13,16 +13,16 @@ namespace MedicineImport
             {
                 if (Quatevia.Pmsi.LamdaHad.Metier.Moteur.BooleenPresenceFichierMedicament)
                 {
-                    Quatevia.Pmsi.LamdaHad.Donnees.GestionBase.ImporterFichierFichComp(Quatevia.Pmsi.LamdaHad.Metier.Fic.Med.FicMedArchiveComp, StringTable.ETISmH2hG(1088));
-                    Quatevia.Pmsi.LamdaHad.Donnees.GestionBase.ImporterFichierFichComp(Quatevia.Pmsi.LamdaHad.Metier.Fic.Med.FicMedInterfaceComp, StringTable.ETISmH2hG(1120));
+                    Quatevia.Pmsi.LamdaHad.Donnees.GestionBase.ImporterFichierFichComp(Quatevia.Pmsi.LamdaHad.Metier.Fic.Med.FicMedArchiveComp, StringTable.GetString(1088));
+                    Quatevia.Pmsi.LamdaHad.Donnees.GestionBase.ImporterFichierFichComp(Quatevia.Pmsi.LamdaHad.Metier.Fic.Med.FicMedInterfaceComp, StringTable.GetString(1120));
                 }
 
                 return true;
             }
             catch (Exception objErr)
             {
-                message = string.Format(StringTable.ETISmH2hG(1156), (object)Environment.NewLine, (object) objErr.Message);
-                System.Windows.Forms.MessageBox.Show(message, StringTable.ETISmH2hG(1334), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                message = string.Format(StringTable.GetString(1156), (object)Environment.NewLine, (object) objErr.Message);
+                System.Windows.Forms.MessageBox.Show(message, StringTable.GetString(1334), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }
         }

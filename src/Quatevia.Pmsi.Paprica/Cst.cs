@@ -1,3 +1,5 @@
+using StringLookup;
+
 namespace Quatevia.Pmsi.Paprica
 {
     /// <summary>
@@ -15,26 +17,26 @@ namespace Quatevia.Pmsi.Paprica
             /// <summary>
             /// Nom du fichier de config (BDD)
             /// </summary>
-            public static string fichierIni = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18242);
-            public static string extensionManifeste = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18268);
-            public static string[] extensionsZip = { StringTable.aVr1nVHDhWo7Kl0B8t.bi(18278), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18296), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18310) };
-            public static string[] formatsAcceptes = { StringTable.aVr1nVHDhWo7Kl0B8t.bi(18324), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18334), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18344), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18354) };  // Format -med pour info : fichier de médicament de l'expéditeur
-            public static string[] mois = { StringTable.aVr1nVHDhWo7Kl0B8t.bi(18364), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18382), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18400), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18412), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18426), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18436), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18448), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18466), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18478), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18500), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18518), StringTable.aVr1nVHDhWo7Kl0B8t.bi(18538) };
-            public static string nomBaseDonnees = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18558);
-            public static string repertoireEpopParDefaut = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18584);
-            public static string fichierEpopExecutable = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18632);
-            public static string periodeTest = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18656);
+            public static string fichierIni = StringTable.GetString(18242);
+            public static string extensionManifeste = StringTable.GetString(18268);
+            public static string[] extensionsZip = { StringTable.GetString(18278), StringTable.GetString(18296), StringTable.GetString(18310) };
+            public static string[] formatsAcceptes = { StringTable.GetString(18324), StringTable.GetString(18334), StringTable.GetString(18344), StringTable.GetString(18354) };  // Format -med pour info : fichier de médicament de l'expéditeur
+            public static string[] mois = { StringTable.GetString(18364), StringTable.GetString(18382), StringTable.GetString(18400), StringTable.GetString(18412), StringTable.GetString(18426), StringTable.GetString(18436), StringTable.GetString(18448), StringTable.GetString(18466), StringTable.GetString(18478), StringTable.GetString(18500), StringTable.GetString(18518), StringTable.GetString(18538) };
+            public static string nomBaseDonnees = StringTable.GetString(18558);
+            public static string repertoireEpopParDefaut = StringTable.GetString(18584);
+            public static string fichierEpopExecutable = StringTable.GetString(18632);
+            public static string periodeTest = StringTable.GetString(18656);
             public static int baseAccess = 1;
 
-            public static string typeFicEHPA = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18664);
+            public static string typeFicEHPA = StringTable.GetString(18664);
 
             // L'année en cours (T1) ou la suivante (T2, T3, T4)
-            public static string anneeEnCours = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18674);
+            public static string anneeEnCours = StringTable.GetString(18674);
 
             //versions des étapes 1 et 2
-            public static string versionEtape1 = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18686);
+            public static string versionEtape1 = StringTable.GetString(18686);
 
-            public static string versionEtape2 = StringTable.aVr1nVHDhWo7Kl0B8t.bi(18696);
+            public static string versionEtape2 = StringTable.GetString(18696);
         }
 
         public class Test

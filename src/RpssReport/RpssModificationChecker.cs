@@ -26,17 +26,17 @@ namespace RpssReport
                 string connectionString, message;
                 try
                 {
-                    connectionString = StringTable.ETISmH2hG(1396) + Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringTable.ETISmH2hG(1424);
+                    connectionString = StringTable.GetString(1396) + Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringTable.GetString(1424);
                     connection = new SQLiteConnection(connectionString);
                     connection.Open();
                     command = connection.CreateCommand();
-                    command.CommandText = StringTable.ETISmH2hG(1498);
+                    command.CommandText = StringTable.GetString(1498);
                     command.ExecuteNonQuery();
-                    query = StringTable.ETISmH2hG(1596);
-                    query = query+ StringTable.ETISmH2hG(1666) + StringTable.ETISmH2hG(1782) + StringTable.ETISmH2hG(1896);
+                    query = StringTable.GetString(1596);
+                    query = query+ StringTable.GetString(1666) + StringTable.GetString(1782) + StringTable.GetString(1896);
                     command.CommandText = query;
                     command.ExecuteNonQuery();
-                    command.CommandText = StringTable.ETISmH2hG(1944);
+                    command.CommandText = StringTable.GetString(1944);
                     Accumulator.Premium = 0d;
                     Accumulator.Premium = Convert.ToDouble(command.ExecuteScalar());
                     if (Accumulator.Premium > threshold)
@@ -55,9 +55,9 @@ namespace RpssReport
                 }
                 catch (Exception errAll)
                 {
-                    message = StringTable.ETISmH2hG(2010) + StringTable.ETISmH2hG(2146);
+                    message = StringTable.GetString(2010) + StringTable.GetString(2146);
                     message = message + Environment.NewLine + Environment.NewLine + errAll.Message;
-                    System.Windows.Forms.MessageBox.Show(message, StringTable.ETISmH2hG(2204), 
+                    System.Windows.Forms.MessageBox.Show(message, StringTable.GetString(2204), 
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     return false;
                 }

@@ -30,10 +30,6 @@ namespace StringLookup
             Ajoute(74878, chainesReindexation);
         }
 
-        protected StringTable()
-        {
-        }
-
         #endregion
 
         #region Méthodes
@@ -53,30 +49,11 @@ namespace StringLookup
         /// <summary>
         /// Renvoie la chaîne rangée au décalage donné
         /// </summary>
-        public static string ETISmH2hG(int decalage)
+        public static string GetString(int decalage)
         {
             return table[decalage];
         }
 
-        public static string GetString(int decalage)
-        {
-            return ETISmH2hG(decalage);
-        }
-
         #endregion
-    }
-}
-
-/// <summary>
-/// La table des chaînes sous le nom qu'emploient le démarrage et les constantes
-/// </summary>
-public class StringTable : StringLookup.StringTable
-{
-    public static class aVr1nVHDhWo7Kl0B8t
-    {
-        public static string bi(int decalage)
-        {
-            return ETISmH2hG(decalage);
-        }
     }
 }

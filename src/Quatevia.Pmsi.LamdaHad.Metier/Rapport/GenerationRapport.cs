@@ -7,6 +7,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
+using StringTable = StringLookup.StringTable;
 
 namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 {
