@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace DatabaseSetup
 {
-    internal class DatabaseInitializer
+    internal partial class DatabaseInitializer
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool SetUpDatabase()

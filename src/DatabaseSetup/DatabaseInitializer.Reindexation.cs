@@ -7,9 +7,9 @@ using System.Data;
 using Quatevia.Pmsi.LamdaHad.Metier;
 using System.Runtime.CompilerServices;
 
-namespace DatabaseSetup2
+namespace DatabaseSetup
 {
-    class DatabaseInitializer
+    internal partial class DatabaseInitializer
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool InitializeDatabases()

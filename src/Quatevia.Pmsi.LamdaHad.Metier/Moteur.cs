@@ -2273,7 +2273,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         public static bool ReExportEtRapport ()
         {
             Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.AnonymiserRpss, AppBootstrap.ConstantStrings.NinthSegment);
-            if (!DatabaseSetup2.DatabaseInitializer.InitializeDatabases())
+            if (!DatabaseSetup.DatabaseInitializer.InitializeDatabases())
                 return false;
 
             if (!FileReindexer.RunMigration())

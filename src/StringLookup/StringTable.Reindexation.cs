@@ -2,7 +2,7 @@ namespace StringLookup
 {
     public partial class StringTable
     {
-        #region Base de réindexation (DatabaseSetup2.DatabaseInitializer)
+        #region Base de réindexation (DatabaseSetup.DatabaseInitializer)
 
         // Tables lues par InterfaceMigration.FileReindexer : rapss, prestation, passage, anonymisationPrestations,
         // anonymisationfiness, corresptableunique. Elles sont tirées de LignesFichiers, où l'import range chaque ligne
