@@ -5,149 +5,149 @@ namespace Accumulation
 {
 	internal class Accumulator
 	{
-		private static double allowance;
+		private static double nbRpssArchive;
 
-		private static double rebate;
+		private static double nbRpssInterface;
 
-		private static double balance;
+		private static double nbRpssNouveaux;
 
-		private static double bonus;
+		private static double nbRpssModifies;
 
-		private static double penalty;
+		private static double nbRpssSupprimes;
 
 		private static double credit;
 
 		private static double deduction;
 
-		private static double adjustment;
+		private static double nbAnoModifies;
 
-		private static double subtotal;
+		private static double nbMedNouveaux;
 
-		private static double supplement;
+		private static double nbMedModifies;
 
-		private static double discount;
+		private static double nbMedSupprimes;
 
-		private static double surcharge;
+		private static double nbLignesRapssReindexees;
 
-		private static double premium;
+		private static double nbRpssModifiesSupprimes;
 
-		public static double Subtotal
+		public static double NbMedNouveaux
 		{
 			get
 			{
-				return subtotal;
+				return nbMedNouveaux;
 			}
 			set
 			{
-				subtotal = value;
+				nbMedNouveaux = value;
 			}
 		}
 
-		public static double Supplement
+		public static double NbMedModifies
 		{
 			get
 			{
-				return supplement;
+				return nbMedModifies;
 			}
 			set
 			{
-				supplement = value;
+				nbMedModifies = value;
 			}
 		}
 
-		public static double Discount
+		public static double NbMedSupprimes
 		{
 			get
 			{
-				return discount;
+				return nbMedSupprimes;
 			}
 			set
 			{
-				discount = value;
+				nbMedSupprimes = value;
 			}
 		}
 
-		public static double Surcharge
+		public static double NbLignesRapssReindexees
 		{
 			get
 			{
-				return surcharge;
+				return nbLignesRapssReindexees;
 			}
 			set
 			{
-				surcharge = value;
+				nbLignesRapssReindexees = value;
 			}
 		}
 
-		public static double Allowance
+		public static double NbRpssArchive
 		{
 			get
 			{
-				return allowance;
+				return nbRpssArchive;
 			}
 			set
 			{
-				allowance = value;
+				nbRpssArchive = value;
 			}
 		}
 
-		public static double Rebate
+		public static double NbRpssInterface
 		{
 			get
 			{
-				return rebate;
+				return nbRpssInterface;
 			}
 			set
 			{
-				rebate = value;
+				nbRpssInterface = value;
 			}
 		}
 
-		public static double Balance
+		public static double NbRpssNouveaux
 		{
 			get
 			{
-				return balance;
+				return nbRpssNouveaux;
 			}
 			set
 			{
-				balance = value;
+				nbRpssNouveaux = value;
 			}
 		}
 
-		public static double Bonus
+		public static double NbRpssModifies
 		{
 			get
 			{
-				return bonus;
+				return nbRpssModifies;
 			}
 			set
 			{
-				bonus = value;
+				nbRpssModifies = value;
 			}
 		}
 
-		public static double Penalty
+		public static double NbRpssSupprimes
 		{
 			get
 			{
-				return penalty;
+				return nbRpssSupprimes;
 			}
 			set
 			{
-				penalty = value;
+				nbRpssSupprimes = value;
 			}
 		}
 
-		public static double Premium
+		public static double NbRpssModifiesSupprimes
 		{
 			get
 			{
-				return premium;
+				return nbRpssModifiesSupprimes;
 			}
 			set
 			{
-				premium = value;
+				nbRpssModifiesSupprimes = value;
 			}
 		}
 
@@ -175,30 +175,30 @@ namespace Accumulation
 			}
 		}
 
-		public static double Adjustment
+		public static double NbAnoModifies
 		{
 			get
 			{
-				return adjustment;
+				return nbAnoModifies;
 			}
 			set
 			{
-				adjustment = value;
+				nbAnoModifies = value;
 			}
 		}
 
 		public static void ResetTotals()
 		{
-			allowance = 0.0;
-			rebate = 0.0;
-			balance = 0.0;
-			bonus = 0.0;
-			penalty = 0.0;
+			nbRpssArchive = 0.0;
+			nbRpssInterface = 0.0;
+			nbRpssNouveaux = 0.0;
+			nbRpssModifies = 0.0;
+			nbRpssSupprimes = 0.0;
 			credit = 0.0;
 			deduction = 0.0;
-			adjustment = 0.0;
-			subtotal = 0.0;
-			discount = 0.0;
+			nbAnoModifies = 0.0;
+			nbMedNouveaux = 0.0;
+			nbMedSupprimes = 0.0;
 		}
 	}
 }

@@ -153,11 +153,11 @@ namespace DatabaseSetup
 
                     if (myReader.Read())
                     {
-                        Accumulation.Accumulator.Bonus = System.Convert.ToInt32(myReader[0]);
+                        Accumulation.Accumulator.NbRpssModifies = System.Convert.ToInt32(myReader[0]);
                     }
                     else
                     {
-                        Accumulation.Accumulator.Bonus = 0;
+                        Accumulation.Accumulator.NbRpssModifies = 0;
                     }
 
                     myReader.Close();
@@ -439,11 +439,11 @@ namespace DatabaseSetup
 
                     if (myReader.Read())
                     {
-                        Accumulation.Accumulator.Adjustment = System.Convert.ToInt32(myReader[0]);
+                        Accumulation.Accumulator.NbAnoModifies = System.Convert.ToInt32(myReader[0]);
                     }
                     else
                     {
-                        Accumulation.Accumulator.Adjustment = 0;
+                        Accumulation.Accumulator.NbAnoModifies = 0;
                     }
 
                     myReader.Close();

@@ -578,7 +578,7 @@ namespace InterfaceMigration
 
 						}
 					}
-					Accumulation.Accumulator.Surcharge = count;
+					Accumulation.Accumulator.NbLignesRapssReindexees = count;
 					reader.Close();
 					rapssReader.Close();
 					staReader.Close();

@@ -20,7 +20,7 @@ namespace RpssReport
                 return false;
             }
 
-            double threshold = Accumulator.Allowance * 0.05;
+            double threshold = Accumulator.NbRpssArchive * 0.05;
             try
             {
                 string connectionString, message;
@@ -37,9 +37,9 @@ namespace RpssReport
                     command.CommandText = query;
                     command.ExecuteNonQuery();
                     command.CommandText = StringTable.GetString(1944);
-                    Accumulator.Premium = 0d;
-                    Accumulator.Premium = Convert.ToDouble(command.ExecuteScalar());
-                    if (Accumulator.Premium > threshold)
+                    Accumulator.NbRpssModifiesSupprimes = 0d;
+                    Accumulator.NbRpssModifiesSupprimes = Convert.ToDouble(command.ExecuteScalar());
+                    if (Accumulator.NbRpssModifiesSupprimes > threshold)
                     {
                         if (Quatevia.Pmsi.LamdaHad.Metier.Moteur.Finness5 != null && Quatevia.Pmsi.LamdaHad.Metier.Moteur.Finness5.Contains(Quatevia.Pmsi.LamdaHad.Metier.Moteur.ChaineNoFiness))
                         {

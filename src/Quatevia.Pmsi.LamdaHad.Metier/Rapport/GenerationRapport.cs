@@ -58,13 +58,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 dr = s.ExecuteReader();
 
                 if (dr.Read())
-                    Accumulator.Balance = Convert.ToInt32(dr[0]);
+                    Accumulator.NbRpssNouveaux = Convert.ToInt32(dr[0]);
                 else
-                    Accumulator.Balance = 0;
+                    Accumulator.NbRpssNouveaux = 0;
 
                 dr.Close();
 
-                if (Accumulator.Balance > 0)
+                if (Accumulator.NbRpssNouveaux > 0)
                 {
                     s.CommandText = StringTable.GetString(60988);
                     s.CommandText += StringTable.GetString(61096);
@@ -124,7 +124,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 s = oEPMSIasDonneasPMSI.CreateCommand();
 
-                if (Accumulator.Bonus > 0)
+                if (Accumulator.NbRpssModifies > 0)
                 {
                     s.CommandText = StringTable.GetString(61726);
                     s.CommandText += StringTable.GetString(61836);
@@ -180,7 +180,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
                 oEPMSIasDonneasPMSI.Open();
                 s = oEPMSIasDonneasPMSI.CreateCommand();
-                if (Accumulator.Bonus > 0)
+                if (Accumulator.NbRpssModifies > 0)
                 {
                     s.CommandText = StringTable.GetString(62578);
                     s.CommandText += StringTable.GetString(62688);
@@ -243,14 +243,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 dr = s.ExecuteReader();
 
                 if (dr.Read())
-                    Accumulator.Penalty = Convert.ToInt32(dr[0]);
+                    Accumulator.NbRpssSupprimes = Convert.ToInt32(dr[0]);
                 else
-                    Accumulator.Penalty = 0;
+                    Accumulator.NbRpssSupprimes = 0;
 
                 dr.Close();
 
 
-                if (Accumulator.Penalty > 0)
+                if (Accumulator.NbRpssSupprimes > 0)
                 {
                     s.CommandText = StringTable.GetString(63450);
                     s.CommandText += StringTable.GetString(63560);
@@ -308,7 +308,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 s = oEPMSIasDonneasPMSI.CreateCommand();
 
-                if (Accumulator.Adjustment > 0)
+                if (Accumulator.NbAnoModifies > 0)
                 {
                     s.CommandText = StringTable.GetString(64194);
 
@@ -369,13 +369,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 dr = s.ExecuteReader();
 
                 if (dr.Read())
-                    Accumulator.Subtotal = Convert.ToInt32(dr[0]);
+                    Accumulator.NbMedNouveaux = Convert.ToInt32(dr[0]);
                 else
-                    Accumulator.Subtotal = 0;
+                    Accumulator.NbMedNouveaux = 0;
 
                 dr.Close();
 
-                if (Accumulator.Subtotal > 0)
+                if (Accumulator.NbMedNouveaux > 0)
                 {
                     s.CommandText = StringTable.GetString(64792);
 
@@ -437,13 +437,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 dr = s.ExecuteReader();
 
                 if (dr.Read())
-                    Accumulator.Supplement = Convert.ToInt32(dr[0]);
+                    Accumulator.NbMedModifies = Convert.ToInt32(dr[0]);
                 else
-                    Accumulator.Supplement = 0;
+                    Accumulator.NbMedModifies = 0;
 
                 dr.Close();
 
-                if (Accumulator.Supplement > 0)
+                if (Accumulator.NbMedModifies > 0)
                 {
 
                     s.CommandText = StringTable.GetString(65620);
@@ -505,13 +505,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 dr = s.ExecuteReader();
 
                 if (dr.Read())
-                    Accumulator.Discount = Convert.ToInt32(dr[0]);
+                    Accumulator.NbMedSupprimes = Convert.ToInt32(dr[0]);
                 else
-                    Accumulator.Discount = 0;
+                    Accumulator.NbMedSupprimes = 0;
 
                 dr.Close();
 
-                if (Accumulator.Discount > 0)
+                if (Accumulator.NbMedSupprimes > 0)
                 {
                     s.CommandText = StringTable.GetString(66450);
 
@@ -567,8 +567,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 s = oEPMSIasDonneasPMSI.CreateCommand();
                 s.CommandText = StringTable.GetString(67216);
 
-                Accumulator.Allowance = 0;
-                Accumulator.Allowance = Convert.ToDouble(s.ExecuteScalar());
+                Accumulator.NbRpssArchive = 0;
+                Accumulator.NbRpssArchive = Convert.ToDouble(s.ExecuteScalar());
                 return true;
             }
             catch (Exception ex)
@@ -604,8 +604,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 s = oEPMSIasDonneasPMSI.CreateCommand();
                 s.CommandText = StringTable.GetString(67686);
 
-                Accumulator.Rebate = 0;
-                Accumulator.Rebate = Convert.ToDouble(s.ExecuteScalar());
+                Accumulator.NbRpssInterface = 0;
+                Accumulator.NbRpssInterface = Convert.ToDouble(s.ExecuteScalar());
 
 
                 return true;
@@ -642,15 +642,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
                 oLog.WriteLine(StringTable.GetString(68188));
                 oLog.WriteLine("");
-                oLog.WriteLine(StringTable.GetString(68256) + Accumulator.Allowance);
-                oLog.WriteLine(StringTable.GetString(68320) + Accumulator.Balance);
-                oLog.WriteLine(StringTable.GetString(68376) + Accumulator.Surcharge);
-                oLog.WriteLine(StringTable.GetString(68452) + Accumulator.Bonus);
-                oLog.WriteLine(StringTable.GetString(68522) + Accumulator.Penalty);
+                oLog.WriteLine(StringTable.GetString(68256) + Accumulator.NbRpssArchive);
+                oLog.WriteLine(StringTable.GetString(68320) + Accumulator.NbRpssNouveaux);
+                oLog.WriteLine(StringTable.GetString(68376) + Accumulator.NbLignesRapssReindexees);
+                oLog.WriteLine(StringTable.GetString(68452) + Accumulator.NbRpssModifies);
+                oLog.WriteLine(StringTable.GetString(68522) + Accumulator.NbRpssSupprimes);
                 oLog.WriteLine("");
                 oLog.WriteLine(StringTable.GetString(68580));
                 oLog.WriteLine("");
-                oLog.WriteLine(StringTable.GetString(68650) + Accumulator.Adjustment);
+                oLog.WriteLine(StringTable.GetString(68650) + Accumulator.NbAnoModifies);
                 oLog.WriteLine("");
                 oLog.WriteLine("");
                 oLog.WriteLine(StringTable.GetString(68714));
