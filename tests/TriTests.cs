@@ -7,7 +7,7 @@ using Xunit;
 namespace QuateviaHad.Tests
 {
     /// <summary>
-    /// Le tri par Trific du fichier STA anonymisé (ExportValidator.RunStatusCheck) : ordre des clés et rejets
+    /// Le tri par Trific du fichier STA anonymisé (ExportValidator.SortStaFile) : ordre des clés et rejets
     /// </summary>
     public class TriTests
     {
@@ -25,7 +25,7 @@ namespace QuateviaHad.Tests
         {
             string trie = Trie("310784566000020002202400013", "310784566000010003202400011", "310784566000010001202500012", "310784566000010001202400010");
 
-            Assert.True(ExportValidator.RunStatusCheck());
+            Assert.True(ExportValidator.SortStaFile());
 
             Assert.Equal(new[] { "310784566000010001202400010", "310784566000010001202500012", "310784566000010003202400011", "310784566000020002202400013" },
                          File.ReadAllLines(trie, Encoding.Default));
@@ -38,7 +38,7 @@ namespace QuateviaHad.Tests
 
             using (FermeBoites boites = new FermeBoites())
             {
-                Assert.False(ExportValidator.RunStatusCheck());
+                Assert.False(ExportValidator.SortStaFile());
                 Assert.Equal(new[] { "Anonymisation du fichier STA : erreurs relevées pendant le tri" }, boites.Textes);
             }
         }

@@ -11,29 +11,27 @@ namespace FileExport
     internal class ExportValidator
     {
         [DllImport("Trific.dll", EntryPoint = "trific", CallingConvention = CallingConvention.Cdecl)]
-        private static extern int NativeQueryFileSizes([MarshalAs(UnmanagedType.LPStr)] string path, out ulong fileSize, out ulong errorSize);
+        private static extern int Trific([MarshalAs(UnmanagedType.LPStr)] string path, out ulong fileSize, out ulong errorSize);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool RunStatusCheck()
+        public static bool SortStaFile()
         {
             bool result;
             ulong fileSize;
             ulong errorSize;
-            string message = string.Empty;
             string errorMessage = string.Empty;
 
             try
             {
-                WriteStatusScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(48732), out fileSize, out errorSize);
-                if (errorSize == 0x0ul)
+                WriteStaScript();
+                RunTrific(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(48732), out fileSize, out errorSize);
+                if (errorSize == 0ul)
                 {
                     result = true;
                 }
                 else
                 {
-                    message = StringLookup.StringTable.GetString(48766);
-                    MessageBox.Show(message, StringLookup.StringTable.GetString(49078), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringLookup.StringTable.GetString(48766), StringLookup.StringTable.GetString(49078), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     result = false;
                 }
             }
@@ -49,7 +47,7 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void WriteStatusScript()
+        private static void WriteStaScript()
         {
             FileStream scriptStream = null;
             StreamWriter scriptWriter = null;
@@ -101,7 +99,7 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool ConvertLegacyFile()
+        public static bool SortLegFile()
         {
             StreamReader reader = null;
             StreamWriter writer = null;
@@ -112,7 +110,6 @@ namespace FileExport
             {
                 ulong fileSize;
                 ulong errorSize;
-                string message = string.Empty;
                 string errorMessage = string.Empty;
 
                 try
@@ -123,12 +120,11 @@ namespace FileExport
                     }
                     else
                     {
-                        WriteLegacyScript();
-                        QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50124), out fileSize, out errorSize);
-                        if (errorSize != 0x0ul)
+                        WriteLegScript();
+                        RunTrific(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(50124), out fileSize, out errorSize);
+                        if (errorSize != 0ul)
                         {
-                            message = StringLookup.StringTable.GetString(50158);
-                            MessageBox.Show(message, StringLookup.StringTable.GetString(50470), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(StringLookup.StringTable.GetString(50158), StringLookup.StringTable.GetString(50470), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             result = false;
                             return result;
                         }
@@ -167,7 +163,7 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void WriteLegacyScript()
+        private static void WriteLegScript()
         {
             FileStream scriptStream = null;
             StreamWriter scriptWriter = null;
@@ -219,17 +215,16 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CheckRapssStatus()
+        public static bool SortRapssFile()
         {
             ulong fileSize;
             ulong errorSize;
-            string message;
             string errorMessage;
 
             try
             {
                 WriteRapssScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(51540), out fileSize, out errorSize);
+                RunTrific(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(51540), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -237,8 +232,7 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.GetString(51578);
-                    MessageBox.Show(message, StringLookup.StringTable.GetString(51894), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringLookup.StringTable.GetString(51578), StringLookup.StringTable.GetString(51894), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
@@ -304,17 +298,16 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CheckAnoStatus()
+        public static bool SortAnoFile()
         {
             ulong fileSize;
             ulong errorSize;
-            string message;
             string errorMessage;
 
             try
             {
                 WriteAnoScript();
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(52926), out fileSize, out errorSize);
+                RunTrific(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(52926), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -322,8 +315,7 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.GetString(52960);
-                    MessageBox.Show(message, StringLookup.StringTable.GetString(53276), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringLookup.StringTable.GetString(52960), StringLookup.StringTable.GetString(53276), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
@@ -386,17 +378,16 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CheckWithSource(string source)
+        public static bool SortMedFile(string source)
         {
             ulong fileSize;
             ulong errorSize;
-            string message;
             string errorMessage;
 
             try
             {
-                WriteSourceScript(source);
-                QueryFileSizes(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(54196), out fileSize, out errorSize);
+                WriteMedScript(source);
+                RunTrific(PathRegistry.WorkspaceFolder + StringLookup.StringTable.GetString(54196), out fileSize, out errorSize);
 
                 if (errorSize == 0ul)
                 {
@@ -404,8 +395,7 @@ namespace FileExport
                 }
                 else
                 {
-                    message = StringLookup.StringTable.GetString(54220);
-                    MessageBox.Show(message, StringLookup.StringTable.GetString(54426), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringLookup.StringTable.GetString(54220), StringLookup.StringTable.GetString(54426), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
@@ -419,7 +409,7 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void WriteSourceScript(string source)
+        private static void WriteMedScript(string source)
         {
             FileStream scriptStream = null;
             StreamWriter scriptWriter = null;
@@ -474,9 +464,9 @@ namespace FileExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int QueryFileSizes(string path, out ulong fileSize, out ulong errorSize)
+        public static int RunTrific(string path, out ulong fileSize, out ulong errorSize)
         {
-            return NativeQueryFileSizes(path, out fileSize, out errorSize);
+            return Trific(path, out fileSize, out errorSize);
         }
     }
 }

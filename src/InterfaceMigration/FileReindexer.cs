@@ -144,11 +144,11 @@ namespace InterfaceMigration
 					staWriter.Close();
 					command.CommandText = "select max(numbenef) from rapss";
 					Quatevia.Pmsi.LamdaHad.Metier.Moteur.CompteurReindexationRapss = Convert.ToInt32(command.ExecuteScalar());
-					if (!FileExport.ExportValidator.CheckRapssStatus())
+					if (!FileExport.ExportValidator.SortRapssFile())
 					{
 						return false;
 					}
-					if (!FileExport.ExportValidator.RunStatusCheck())
+					if (!FileExport.ExportValidator.SortStaFile())
 					{
 						return false;
 					}
@@ -249,7 +249,7 @@ namespace InterfaceMigration
 					{
 						legWriter.Close();
 					}
-					if (!FileExport.ExportValidator.ConvertLegacyFile())
+					if (!FileExport.ExportValidator.SortLegFile())
 					{
 						return false;
 					}
@@ -327,7 +327,7 @@ namespace InterfaceMigration
 						}
 					}
 					anoWriter.Close();
-					if (!FileExport.ExportValidator.CheckAnoStatus())
+					if (!FileExport.ExportValidator.SortAnoFile())
 					{
 						return false;
 					}
@@ -1106,7 +1106,7 @@ namespace InterfaceMigration
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool PrepareFile(string filePath) // Déplacement de fichiers avant anonymisation
 		{
-			if (!FileExport.ExportValidator.CheckWithSource(filePath))
+			if (!FileExport.ExportValidator.SortMedFile(filePath))
 			{
 				return false;
 			}

@@ -9,13 +9,13 @@ namespace StringLookup
 
         private static readonly string[] chainesValidationExport =
         {
-            // RunStatusCheck : fichier STA après anonymisation
+            // SortStaFile : fichier STA après anonymisation
             "TriStaAprès.txt",
             "Le tri du fichier STA anonymisé a échoué ou rejeté des lignes trop courtes pour ses clés : voir Rejet.txt dans le dossier de travail. Arrêt du traitement.",
             "Anonymisation du fichier STA : erreurs relevées pendant le tri",
             "Une erreur inattendue est survenue pendant le tri du fichier STA anonymisé par Trific :",
             "Anonymisation du fichier STA : erreur pendant le tri",
-            // WriteStatusScript
+            // WriteStaScript
             "TriStaAprès.txt",
             "StaAprèsNonTrié.txt",
             // script : fichier à trier
@@ -39,7 +39,7 @@ namespace StringLookup
             ", 4",
             "Impossible d'écrire le script de tri Trific du fichier STA anonymisé :",
             "Tri Trific du fichier STA anonymisé",
-            // ConvertLegacyFile : fichier LEG après anonymisation
+            // SortLegFile : fichier LEG après anonymisation
             "LegAprèsNonTrié.txt",
             "TriLegAprès.txt",
             "Le tri du fichier LEG anonymisé a échoué ou rejeté des lignes trop courtes pour ses clés : voir Rejet.txt dans le dossier de travail. Arrêt du traitement.",
@@ -47,7 +47,7 @@ namespace StringLookup
             "LegAprèsTrié.txt",
             "Une erreur inattendue est survenue pendant le tri du fichier LEG anonymisé par Trific :",
             "Anonymisation du fichier LEG : erreur pendant le tri",
-            // WriteLegacyScript
+            // WriteLegScript
             "TriLegAprès.txt",
             "LegAprèsNonTrié.txt",
             "LegAprèsTrié.txt",
@@ -68,7 +68,7 @@ namespace StringLookup
             "KEY (POS, LEN) = 9, 4",
             "Impossible d'écrire le script de tri Trific du fichier LEG anonymisé :",
             "Tri Trific du fichier LEG anonymisé",
-            // CheckRapssStatus : fichier RAPSS après anonymisation
+            // SortRapssFile : fichier RAPSS après anonymisation
             "TriRapssAprès.txt",
             "Le tri du fichier RAPSS anonymisé a échoué ou rejeté des lignes trop courtes pour ses clés : voir Rejet.txt dans le dossier de travail. Arrêt du traitement.",
             "Anonymisation du fichier RAPSS : erreurs relevées pendant le tri",
@@ -97,7 +97,7 @@ namespace StringLookup
             ", 4",
             "Impossible d'écrire le script de tri Trific du fichier RAPSS anonymisé :",
             "Tri Trific du fichier RAPSS anonymisé",
-            // CheckAnoStatus : fichier ANO après anonymisation
+            // SortAnoFile : fichier ANO après anonymisation
             "TriAnoAprès.txt",
             "Le tri du fichier ANO anonymisé a échoué ou rejeté des lignes trop courtes pour leur clé : voir Rejet.txt dans le dossier de travail. Traitement interrompu.",
             "Anonymisation du fichier ANO : erreurs constatées pendant le tri",
@@ -122,14 +122,14 @@ namespace StringLookup
             ", 5",
             "Impossible d'écrire le script de tri Trific du fichier ANO anonymisé :",
             "Tri Trific du fichier ANO anonymisé",
-            // CheckWithSource : fichier MED avant anonymisation
+            // SortMedFile : fichier MED avant anonymisation
             "TriMed.txt",
             "Le tri du fichier MED a échoué ou rejeté des lignes trop courtes : voir Rejet.txt du dossier « wks ».",
             "Anonymisation du fichier MED : erreurs relevées par le tri",
             "Une erreur inattendue est survenue pendant le tri de « ",
             " », avant son anonymisation :",
             "Anonymisation du fichier MED : erreur inattendue",
-            // WriteSourceScript
+            // WriteMedScript
             "TriMed.txt",
             "MedTriéSvg.txt",
             // script : fichier à trier
