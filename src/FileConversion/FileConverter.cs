@@ -31,14 +31,14 @@ namespace FileConversion
         #region Methods
 
         /// <summary>
-        /// Fonction : CopyRpssArchiveColumns dans un nouveau fichier un fichier RPSS
+        /// Fonction : ExtractRpssColumns dans un nouveau fichier un fichier RPSS
         /// </summary>
         /// <param name="NomFicSource">Nom Fichier Source</param>
         /// <param name="NomFicDest">Nom Fichier Dest</param>
         /// <returns>true s'il n'y a pas d'erreur sinon false</returns>
-        #region FileConverter.CopyRpssArchiveColumns(string NomFicSource, string NomFicDest)
+        #region FileConverter.ExtractRpssColumns(string NomFicSource, string NomFicDest)
 
-        public static bool CopyRpssArchiveColumns(string NomFicSource, string NomFicDest)
+        public static bool ExtractRpssColumns(string NomFicSource, string NomFicDest)
         {
             System.IO.StreamReader FicSource = null;
             System.IO.StreamWriter FicDest = null;
@@ -93,14 +93,14 @@ namespace FileConversion
         #endregion
 
         /// <summary>
-        /// Fonction : ExtractRapssArchive dans un nouveau fichier un fichier RAPSS
+        /// Fonction : ExtractRapssColumns dans un nouveau fichier un fichier RAPSS
         /// </summary>
         /// <param name="NomFicSource">Nom Fichier Source</param>
         /// <param name="NomFicDest">Nom Fichier Dest</param>
         /// <returns>true s'il n'y a pas d'erreur sinon false</returns>
-        #region FileConverter.ExtractRapssArchive(string NomFicSource, string NomFicDest)
+        #region FileConverter.ExtractRapssColumns(string NomFicSource, string NomFicDest)
 
-        public static bool ExtractRapssArchive(string NomFicSource, string NomFicDest)
+        public static bool ExtractRapssColumns(string NomFicSource, string NomFicDest)
         {
             System.IO.StreamReader FicSource = null;
             System.IO.StreamWriter FicDest = null;

@@ -666,7 +666,7 @@ namespace InterfaceMigration
 			SQLiteDataReader reader = null;
 			StreamReader legReader = null;
 			StreamWriter legWriter = null;
-			int compteur2 = 0;
+			int compteur = 0;
 			string line = null;
 			string outputLine = null;
 			int count = 0;
@@ -728,9 +728,9 @@ namespace InterfaceMigration
 									if (currentFiness != previousFiness)
 									{
 										finessIndex++;
-										compteur2 = Quatevia.Pmsi.LamdaHad.Metier.Moteur.CompteurReindexationRapss + finessIndex;
+										compteur = Quatevia.Pmsi.LamdaHad.Metier.Moteur.CompteurReindexationRapss + finessIndex;
 									}
-									outputLine = line.Substring(0, 18) + compteur2.ToString().PadLeft(5, '0') + line.Substring(23);
+									outputLine = line.Substring(0, 18) + compteur.ToString().PadLeft(5, '0') + line.Substring(23);
 									legWriter.WriteLine(outputLine);
 									count++;
 									previousFiness = reader[1].ToString();
@@ -951,11 +951,11 @@ namespace InterfaceMigration
 					command.CommandText = "select nofinoriginal, nofinfictif from anonymisationfiness";
 					reader = command.ExecuteReader();
 					finessMap.Clear();
-					int itt = 0;
+					int finessIndex = 0;
 					while (reader.Read())
 					{
-						itt++;
-						finessMap.Add(reader[0].ToString(), itt.ToString());
+						finessIndex++;
+						finessMap.Add(reader[0].ToString(), finessIndex.ToString());
 					}
 					medReader = new StreamReader(Quatevia.Pmsi.LamdaHad.Metier.Moteur.FichierMedArchive, System.Text.Encoding.Default);
 					int compteur = 0;

@@ -21,7 +21,7 @@ namespace MedicineImport
             }
             catch (Exception objErr)
             {
-                message = string.Format(StringTable.GetString(1156), (object)Environment.NewLine, (object) objErr.Message);
+                message = string.Format(StringTable.GetString(1156), Environment.NewLine, objErr.Message);
                 System.Windows.Forms.MessageBox.Show(message, StringTable.GetString(1334), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
             }

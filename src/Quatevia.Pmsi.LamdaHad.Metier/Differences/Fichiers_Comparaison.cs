@@ -55,14 +55,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Differences
         {
             //******************
             //ARCHIVE
-            if (!FileConverter.CopyRpssArchiveColumns(Moteur.FichierRpssArchiveFiltreTrie,Fic.Rpss.FicRpssArchiveComp ))
+            if (!FileConverter.ExtractRpssColumns(Moteur.FichierRpssArchiveFiltreTrie,Fic.Rpss.FicRpssArchiveComp ))
             {
                 return false;
             }
 
             //******************
             //INTERFACE 
-            if (!FileConverter.CopyRpssArchiveColumns(Moteur.FichierRpssFiltreTrie, Fic.Rpss.FicRpssInterfaceComp))
+            if (!FileConverter.ExtractRpssColumns(Moteur.FichierRpssFiltreTrie, Fic.Rpss.FicRpssInterfaceComp))
             {
                 return false;
             }
@@ -75,14 +75,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Differences
         {
             //******************
             //ARCHIVE
-            if (!FileConverter.ExtractRapssArchive(Moteur.FichierRapssArchive, Fic.RAPSS.FicRapssArchiveComp  ))
+            if (!FileConverter.ExtractRapssColumns(Moteur.FichierRapssArchive, Fic.RAPSS.FicRapssArchiveComp  ))
             {
                 return false;
             }
 
             //******************
             //INTERFACE
-            if (!FileConverter.ExtractRapssArchive(Moteur.FichierRapssInterface, Fic.RAPSS.FicRapssInterfaceComp))
+            if (!FileConverter.ExtractRapssColumns(Moteur.FichierRapssInterface, Fic.RAPSS.FicRapssInterfaceComp))
             {
                 return false;
             }
