@@ -34,11 +34,11 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(18840) +
+                    chaineConnexion = StringLookup.StringTable.GetString(18840) +
                     Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(18868),
                     requeteSq;
 
-                myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
+                myconn = new System.Data.SQLite.SQLiteConnection(chaineConnexion);
 
                 myconn.Open();
 
@@ -110,16 +110,15 @@ namespace DatabaseSetup
             System.Data.SQLite.SQLiteConnection myconn = null;
             System.Data.SQLite.SQLiteCommand myCommand = null;
             System.Data.SQLite.SQLiteDataReader myReader = null;
-            System.Data.SQLite.SQLiteDataReader myReader2 = null;
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(20678) +
+                    chaineConnexion = StringLookup.StringTable.GetString(20678) +
                     Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(20706),
 
                     requeteSq;
 
-                myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
+                myconn = new System.Data.SQLite.SQLiteConnection(chaineConnexion);
                 myconn.Open();
 
                 myCommand = myconn.CreateCommand();
@@ -197,10 +196,6 @@ namespace DatabaseSetup
                 { 
                     myReader.Close();
                 }
-                if (myReader2 != null)
-                { 
-                    myReader2.Close();
-                }
                 if (myCommand != null)
                 {
                     myCommand.Dispose();
@@ -223,12 +218,12 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(23048) +
+                    chaineConnexion = StringLookup.StringTable.GetString(23048) +
                     Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(23076),
                     requeteSq;
 
 
-                myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
+                myconn = new System.Data.SQLite.SQLiteConnection(chaineConnexion);
                 myconn.Open();
 
                 myCommand = myconn.CreateCommand();
@@ -300,12 +295,12 @@ namespace DatabaseSetup
             try
             {
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(24890) +
+                    chaineConnexion = StringLookup.StringTable.GetString(24890) +
                     Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(24918),
                     requeteSq;
 
 
-                myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
+                myconn = new System.Data.SQLite.SQLiteConnection(chaineConnexion);
 
                 myconn.Open();
 
@@ -415,12 +410,12 @@ namespace DatabaseSetup
                 if (Quatevia.Pmsi.LamdaHad.Donnees.Indexation.CreationIndexAnoModifies() == false) { return false; }
 
                 string
-                    cheminFichierSqliteOrigine = StringLookup.StringTable.GetString(27216) +
+                    chaineConnexion = StringLookup.StringTable.GetString(27216) +
                     Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.baseSQLite + StringLookup.StringTable.GetString(27244),
 
                     requeteSq;
 
-                myconn = new System.Data.SQLite.SQLiteConnection(cheminFichierSqliteOrigine);
+                myconn = new System.Data.SQLite.SQLiteConnection(chaineConnexion);
 
                 myconn.Open();
 

@@ -39,7 +39,7 @@ namespace Installer
 			{
 				return false;
 			}
-			if (!CreateMedicamentHistoryTable())
+			if (!CreateMedicamentAtcView())
 			{
 				return false;
 			}
@@ -50,7 +50,7 @@ namespace Installer
 		{
 			SQLiteConnection sQLiteConnection = null;
 			SQLiteCommand sQLiteCommand = null;
-			string text = string.Empty;
+			string requete = string.Empty;
 			try
 			{
 				string chaineConnexionSQLite = "Data Source = " + paramSQLite.baseSQLite + "; Version = 3;";
@@ -63,17 +63,17 @@ namespace Installer
 				sQLiteCommand.ExecuteNonQuery();
 				sQLiteCommand.CommandText = "CREATE TABLE RepMedAutreFichier(IdeEnrgMed INTEGER" + string.Format(" PRIMARY KEY, egaActeOrigine CHAR ({0})", 10) + ")";
 				sQLiteCommand.ExecuteNonQuery();
-				text = "CREATE TABLE RepAtcFic(IdeEnrgMed INTEGER, egaActeOrigine CHAR (10), egaActeSum CHAR (10), TYPEEnrgMed VARCHAR (5), " + "egaCodeAtc VARCHAR (7), egaLibelleAtc VARCHAR (133),egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1));";
-				text += "CREATE TABLE RepAtcAutreFichier(IdeEnrgMed INTEGER, egaActeOrigine CHAR (10), egaActeSum CHAR (10), TYPEEnrgMed VARCHAR (5), " + "egaCodeAtc VARCHAR (7), egaLibelleAtc VARCHAR (133),egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1) );";
-				text += "CREATE TABLE RepAtcRum(IdeEnrgMed INTEGER,egaActeOrigine CHAR (10) ,TYPEEnrgMed VARCHAR (5) ,egaCodeAtc VARCHAR (7), " + "egaLibelleAtc VARCHAR (133), egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1));";
-				sQLiteCommand.CommandText = text;
+				requete = "CREATE TABLE RepAtcFic(IdeEnrgMed INTEGER, egaActeOrigine CHAR (10), egaActeSum CHAR (10), TYPEEnrgMed VARCHAR (5), " + "egaCodeAtc VARCHAR (7), egaLibelleAtc VARCHAR (133),egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1));";
+				requete += "CREATE TABLE RepAtcAutreFichier(IdeEnrgMed INTEGER, egaActeOrigine CHAR (10), egaActeSum CHAR (10), TYPEEnrgMed VARCHAR (5), " + "egaCodeAtc VARCHAR (7), egaLibelleAtc VARCHAR (133),egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1) );";
+				requete += "CREATE TABLE RepAtcRum(IdeEnrgMed INTEGER,egaActeOrigine CHAR (10) ,TYPEEnrgMed VARCHAR (5) ,egaCodeAtc VARCHAR (7), " + "egaLibelleAtc VARCHAR (133), egaMedNomCom VARCHAR (30), egaSuspectIatrogenie CHAR (1), egaVigilanceCipMed INTEGER, egaRegleExclusion CHAR (1));";
+				sQLiteCommand.CommandText = requete;
 				sQLiteCommand.ExecuteNonQuery();
 				return true;
 			}
 			catch (Exception ex)
 			{
-				string text2 = string.Format("Echec à la création de la table(s) de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
-				MessageBox.Show(text2, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Format("Echec à la création de la table(s) de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
+				MessageBox.Show(message, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 			finally
@@ -98,27 +98,27 @@ namespace Installer
 				sQLiteCommand = sQLiteConnection.CreateCommand();
 				sQLiteCommand.CommandText = "CREATE INDEX IND_FICMED_NUM_ACT_ORI ON RepMedFic (egaActeOrigine);";
 				sQLiteCommand.ExecuteNonQuery();
-				string text = "CREATE INDEX IND_FICMED_NUM_ACT_UNI ON RepMedFic (egaActeSum);";
-				text += "CREATE INDEX IND_RUM_NUM_ACT_ORI ON RepMedRum (egaActeOrigine);";
-				text += "CREATE INDEX IND_OthFICMED_NUM_ACT_ORI ON RepMedAutreFichier (egaActeOrigine);";
-				text += "CREATE INDEX IND_FICATC_NUM_ACT_ORI ON RepAtcFic (egaActeOrigine);";
-				text += "CREATE INDEX IND_FICATC_NUM_ACT_UNI ON RepAtcFic (egaActeSum);";
-				sQLiteCommand.CommandText = text;
+				string requete = "CREATE INDEX IND_FICMED_NUM_ACT_UNI ON RepMedFic (egaActeSum);";
+				requete += "CREATE INDEX IND_RUM_NUM_ACT_ORI ON RepMedRum (egaActeOrigine);";
+				requete += "CREATE INDEX IND_OthFICMED_NUM_ACT_ORI ON RepMedAutreFichier (egaActeOrigine);";
+				requete += "CREATE INDEX IND_FICATC_NUM_ACT_ORI ON RepAtcFic (egaActeOrigine);";
+				requete += "CREATE INDEX IND_FICATC_NUM_ACT_UNI ON RepAtcFic (egaActeSum);";
+				sQLiteCommand.CommandText = requete;
 				sQLiteCommand.ExecuteNonQuery();
 				// Médicaments nouveaux, modifiés et supprimés : même séjour, même sous-séquence, même année et même code (début de DDSej)
 				string cle = " a.NumSej = i.NumSej AND a.ETABp1 = i.ETABp1 AND a.MedpmsiSej = i.MedpmsiSej AND substr(a.DDSej, 1, 14) = substr(i.DDSej, 1, 14)";
-				text = "DROP TABLE IF EXISTS MedNouveaux; DROP TABLE IF EXISTS MedModifies; DROP TABLE IF EXISTS MedSupprimes;";
-				text += "CREATE TABLE MedNouveaux AS SELECT i.* FROM MedInterfaceComp i WHERE NOT EXISTS (SELECT 1 FROM MedArchiveComp a WHERE" + cle + ");";
-				text += "CREATE TABLE MedModifies AS SELECT i.* FROM MedInterfaceComp i JOIN MedArchiveComp a ON" + cle + " WHERE a.DDSej <> i.DDSej;";
-				text += "CREATE TABLE MedSupprimes AS SELECT a.* FROM MedArchiveComp a WHERE NOT EXISTS (SELECT 1 FROM MedInterfaceComp i WHERE" + cle + ");";
-				sQLiteCommand.CommandText = text;
+				requete = "DROP TABLE IF EXISTS MedNouveaux; DROP TABLE IF EXISTS MedModifies; DROP TABLE IF EXISTS MedSupprimes;";
+				requete += "CREATE TABLE MedNouveaux AS SELECT i.* FROM MedInterfaceComp i WHERE NOT EXISTS (SELECT 1 FROM MedArchiveComp a WHERE" + cle + ");";
+				requete += "CREATE TABLE MedModifies AS SELECT i.* FROM MedInterfaceComp i JOIN MedArchiveComp a ON" + cle + " WHERE a.DDSej <> i.DDSej;";
+				requete += "CREATE TABLE MedSupprimes AS SELECT a.* FROM MedArchiveComp a WHERE NOT EXISTS (SELECT 1 FROM MedInterfaceComp i WHERE" + cle + ");";
+				sQLiteCommand.CommandText = requete;
 				sQLiteCommand.ExecuteNonQuery();
 				return true;
 			}
 			catch (Exception ex)
 			{
-				string text2 = string.Format("Echec de la création des INDEX de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
-				MessageBox.Show(text2, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Format("Echec de la création des INDEX de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
+				MessageBox.Show(message, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 			finally
@@ -131,7 +131,7 @@ namespace Installer
 			}
 		}
 
-		public static bool CreateMedicamentHistoryTable()
+		public static bool CreateMedicamentAtcView()
 		{
 			SQLiteConnection sQLiteConnection = null;
 			SQLiteCommand sQLiteCommand = null;
@@ -143,20 +143,20 @@ namespace Installer
 				sQLiteCommand = sQLiteConnection.CreateCommand();
 				sQLiteCommand.CommandText = "DROP VIEW IF EXISTS CompMedATC;";
 				sQLiteCommand.ExecuteNonQuery();
-				string text = "CREATE VIEW CompMedATC";
-				text += "(";
-				text += "egaActeOrigine, egaActeSum, TYPEEnrgMed, egaCodeAtc, egaLibelleAtc, egaMedNomCom, egaSuspectIatrogenie, egaVigilanceCipMed, egaRegleExclusion ";
-				text += ")";
-				text += "AS ";
-				text += "SELECT egaActeOrigine, egaActeSum, TYPEEnrgMed, egaCodeAtc, egaLibelleAtc, egaMedNomCom, egaSuspectIatrogenie, egaVigilanceCipMed, egaRegleExclusion FROM RepAtcFic ";
-				sQLiteCommand.CommandText = text;
+				string requete = "CREATE VIEW CompMedATC";
+				requete += "(";
+				requete += "egaActeOrigine, egaActeSum, TYPEEnrgMed, egaCodeAtc, egaLibelleAtc, egaMedNomCom, egaSuspectIatrogenie, egaVigilanceCipMed, egaRegleExclusion ";
+				requete += ")";
+				requete += "AS ";
+				requete += "SELECT egaActeOrigine, egaActeSum, TYPEEnrgMed, egaCodeAtc, egaLibelleAtc, egaMedNomCom, egaSuspectIatrogenie, egaVigilanceCipMed, egaRegleExclusion FROM RepAtcFic ";
+				sQLiteCommand.CommandText = requete;
 				sQLiteCommand.ExecuteNonQuery();
 				return true;
 			}
 			catch (Exception ex)
 			{
-				string text2 = string.Format("Echec à la création de la vue de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
-				MessageBox.Show(text2, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Format("Echec à la création de la vue de la base de données.{0}{1}.{0}Lancement du traitement en cours. ", Environment.NewLine, ex.Message);
+				MessageBox.Show(message, "Validation de la base de données", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 			finally

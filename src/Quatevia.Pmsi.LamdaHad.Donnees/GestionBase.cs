@@ -942,8 +942,8 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                         fichierLecteurtxt = new StreamReader(cheminFichierAImporter, Encoding.Default);
                         string ligne = string.Empty;
-                        string delimiteur = null;
-                        string delimiteur2 = null;
+                        string numSej = null;
+                        string hashNumSej = null;
 
 
 
@@ -965,20 +965,20 @@ namespace Quatevia.Pmsi.LamdaHad.Donnees
 
                             longueurLigne = ligne.Length;
 
-                            if (longueurLigne < 40){
-                               ligne = ligne.PadRight(40);
+                            if (longueurLigne < paramSQLite.Champs.longueurHospPmsi){
+                               ligne = ligne.PadRight(paramSQLite.Champs.longueurHospPmsi);
                             }
 
 
-                            delimiteur = ligne.Substring(0, 20);
-                            delimiteur2 = ligne.Substring(20, 20);
+                            numSej = ligne.Substring(0, 20);
+                            hashNumSej = ligne.Substring(20, 20);
 
 
 
 
 
-                            param1.Value = delimiteur; //parametre 1 = NumSej
-                            param2.Value = delimiteur2; // parametre 2 = HashNumSej
+                            param1.Value = numSej; //parametre 1 = NumSej
+                            param2.Value = hashNumSej; // parametre 2 = HashNumSej
 
 
 
