@@ -335,14 +335,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
 
                 return true;
             }
-            catch (Exception invalideOperation)
+            catch (Exception ex)
             {
                 string message = "";
                 message += "La récupération de la signature a échouée" + Environment.NewLine +
                            Environment.NewLine;
-                message += invalideOperation.Message;
-                const string message1 = "Construction de la signature";
-                MessageBox.Show(message, message1, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                message += ex.Message;
+                const string titre = "Construction de la signature";
+                MessageBox.Show(message, titre, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
         }
@@ -370,8 +370,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                     string messageErr = "La récupération de la signature n'est pas possible sur les fichiers ED,";
                     messageErr +=
                         " pour récupérer la signature,il faut obligatoirement utiliser le moteur de lancement Lamda-Had !";
-                    const string message1 = "Récupération de la signature";
-                    MessageBox.Show(messageErr, message1, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    const string titre = "Récupération de la signature";
+                    MessageBox.Show(messageErr, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
 
@@ -381,8 +381,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                 else
                 {
                     string message = "Echec de récupération de la signature - Type de fichier : " + typeFichier;
-                    const string message1 = "Récupération de la signature";
-                    MessageBox.Show(message, message1, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    const string titre = "Récupération de la signature";
+                    MessageBox.Show(message, titre, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 
@@ -395,8 +395,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                 {
                     string message = "Il n'y a pas d'envois de ce type pour cet établissement !";
                     message += "Vous devez changer d'établissement si vous voulez continuer à tester l'application !";
-                    const string message1 = "Information";
-                    MessageBox.Show(message, message1, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    const string titre = "Information";
+                    MessageBox.Show(message, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
 
@@ -408,14 +408,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
 
                 return true;
             }
-            catch (Exception invalideOperation)
+            catch (Exception ex)
             {
                 string message = "";
                 message += "La multi-génération du fichier signature a échouée" + Environment.NewLine;
                 message += Environment.NewLine;
-                message += invalideOperation.Message;
-                const string message1 = "Multi-génération signature";
-                MessageBox.Show(message, message1, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                message += ex.Message;
+                const string titre = "Multi-génération signature";
+                MessageBox.Show(message, titre, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
         }

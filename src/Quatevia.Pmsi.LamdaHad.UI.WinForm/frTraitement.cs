@@ -600,7 +600,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
         /// </summary>
         /// <param name="o"></param>
         /// <param name="e"></param>
-        private void cbmb_MonType_SelectedIndexChanged(System.Object o, System.EventArgs e)
+        private void cbPeriode_SelectedIndexChanged(System.Object o, System.EventArgs e)
         {
             m_fichier_ini.Ecrit("AppParams", "IntituleMoisEnCours", cbPeriode.SelectedItem.ToString());
             m_fichier_ini.Ecrit("AppParams", "MoisEnCours", ((cbPeriode.SelectedIndex + 1) % 13).ToString());
@@ -643,7 +643,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
         /// </summary>
         /// <param name="o"></param>
         /// <param name="e"></param>
-        private void btnDossierSauvPaporicaPM_Click(object o, EventArgs e)
+        private void btnDossierSauvPaprica_Click(object o, EventArgs e)
         {
             FolderBrowserDialog dialogue = new FolderBrowserDialog();
             dialogue.Description = "Sélectionnez le dossier dans lequel sont sauvegardés les fichiers PMSI transmis au traitement PAPRICA";
@@ -747,14 +747,14 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
 
         #region Méthodes
 
-        private void OuvrirFichierAccessoire(string o)
+        private void OuvrirFichierAccessoire(string cheminFichier)
         {
-            if (File.Exists(o))
-                System.Diagnostics.Process.Start(o);
+            if (File.Exists(cheminFichier))
+                System.Diagnostics.Process.Start(cheminFichier);
             else
             {
                 //aucun fichier n'a encore été généré
-                string s = "Aucun fichier  '" + o + "' n'a été généré.";
+                string s = "Aucun fichier  '" + cheminFichier + "' n'a été généré.";
                 MessageBox.Show(s, "Rapports de traitement", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -1547,7 +1547,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
             this.btnDossierSauvPaprica.Size = new System.Drawing.Size(38, 39);
             this.btnDossierSauvPaprica.TabIndex = 50;
             this.btnDossierSauvPaprica.UseVisualStyleBackColor = true;
-            this.btnDossierSauvPaprica.Click += new System.EventHandler(this.btnDossierSauvPaporicaPM_Click);
+            this.btnDossierSauvPaprica.Click += new System.EventHandler(this.btnDossierSauvPaprica_Click);
             // 
             // lblArchiveEntree
             // 
@@ -1619,7 +1619,7 @@ namespace Quatevia.Pmsi.LamdaHad.UI.WinForm
             this.cbPeriode.Name = "cbPeriode";
             this.cbPeriode.Size = new System.Drawing.Size(292, 24);
             this.cbPeriode.TabIndex = 2;
-            this.cbPeriode.SelectedIndexChanged += new System.EventHandler(this.cbmb_MonType_SelectedIndexChanged);
+            this.cbPeriode.SelectedIndexChanged += new System.EventHandler(this.cbPeriode_SelectedIndexChanged);
             // 
             // cbAnnee
             // 
