@@ -19,48 +19,48 @@ namespace LookupStrings
 
         public class ConstantStrings
         {
-            public static string BasePrefix;
+            public static string PrefixeEnCours;
 
-            public static string FirstSegment;
+            public static string MessageInitialisation;
 
-            public static string SecondSegment;
+            public static string MessageVerificationSaisie;
 
-            public static string ThirdSegment;
+            public static string MessageRechercheSignature;
 
-            public static string FourthSegment;
+            public static string MessageRecuperationArchive;
 
-            public static string FifthSegment;
+            public static string MessageGenerationComparaison;
 
-            public static string SixthSegment;
+            public static string MessageImportComparaison;
 
-            public static string SeventhSegment;
+            public static string MessageImportMedicaments;
 
-            public static string EighthSegment;
+            public static string MessageComparaison;
 
-            public static string NinthSegment;
+            public static string MessageAnonymisation;
 
-            public static string TenthSegment;
+            public static string MessageCinqPourCent;
 
-            public static string EleventhSegment;
+            public static string MessageSauvegarde;
 
-            public static string TwelfthSegment;
+            public static string MessageRapports;
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static ConstantStrings()
             {
-                BasePrefix = StringTable.GetString(0);
-                FirstSegment = BasePrefix + StringTable.GetString(26);
-                SecondSegment = BasePrefix + StringTable.GetString(130);
-                ThirdSegment = BasePrefix + StringTable.GetString(198);
-                FourthSegment = BasePrefix + StringTable.GetString(278);
-                FifthSegment = BasePrefix + StringTable.GetString(386);
-                SixthSegment = BasePrefix + StringTable.GetString(466);
-                SeventhSegment = BasePrefix + StringTable.GetString(538);
-                EighthSegment = BasePrefix + StringTable.GetString(610);
-                NinthSegment = BasePrefix + StringTable.GetString(710);
-                TenthSegment = BasePrefix + StringTable.GetString(770);
-                EleventhSegment = BasePrefix + StringTable.GetString(866);
-                TwelfthSegment = BasePrefix + StringTable.GetString(974);
+                PrefixeEnCours = StringTable.GetString(0);
+                MessageInitialisation = PrefixeEnCours + StringTable.GetString(26);
+                MessageVerificationSaisie = PrefixeEnCours + StringTable.GetString(130);
+                MessageRechercheSignature = PrefixeEnCours + StringTable.GetString(198);
+                MessageRecuperationArchive = PrefixeEnCours + StringTable.GetString(278);
+                MessageGenerationComparaison = PrefixeEnCours + StringTable.GetString(386);
+                MessageImportComparaison = PrefixeEnCours + StringTable.GetString(466);
+                MessageImportMedicaments = PrefixeEnCours + StringTable.GetString(538);
+                MessageComparaison = PrefixeEnCours + StringTable.GetString(610);
+                MessageAnonymisation = PrefixeEnCours + StringTable.GetString(710);
+                MessageCinqPourCent = PrefixeEnCours + StringTable.GetString(770);
+                MessageSauvegarde = PrefixeEnCours + StringTable.GetString(866);
+                MessageRapports = PrefixeEnCours + StringTable.GetString(974);
             }
 
         }

@@ -1710,32 +1710,32 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             {
                 if (File.Exists(Fic.allUsers))
                 {
-                    string uppersystemdrive = string.Empty;
-                    string lowersystemdrive = string.Empty;
-                    uppersystemdrive = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
-                    lowersystemdrive = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
-                    if (lowersystemdrive == string.Empty)
+                    string repTravail = string.Empty;
+                    string repSauvegarde = string.Empty;
+                    repTravail = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
+                    repSauvegarde = GestionIni.Appli.Lit(Fic.allUsers, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
+                    if (repSauvegarde == string.Empty)
                     {
-                        PathRegistry.RecalculeRepertoire(uppersystemdrive);
+                        PathRegistry.RecalculeRepertoire(repTravail);
                     }
                     else
                     {
-                        PathRegistry.RecalculeRepertoire(uppersystemdrive, lowersystemdrive);
+                        PathRegistry.RecalculeRepertoire(repTravail, repSauvegarde);
                     }
                 }
                 else if (File.Exists(Fic.user))
                 {
-                    string uppersystemd = string.Empty;
-                    string lowersystemd = string.Empty;
-                    uppersystemd = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
-                    lowersystemd = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
-                    if (lowersystemd == string.Empty)
+                    string repTravail = string.Empty;
+                    string repSauvegarde = string.Empty;
+                    repTravail = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.US_VALEUR_CHEMIN);
+                    repSauvegarde = GestionIni.Appli.Lit(Fic.user, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VARIABLE_CHEMIN, Quatevia.Pmsi.LamdaHad.Donnees.paramSQLite.DS_VALEUR_CHEMIN);
+                    if (repSauvegarde == string.Empty)
                     {
-                        PathRegistry.RecalculeRepertoire(uppersystemd);
+                        PathRegistry.RecalculeRepertoire(repTravail);
                     }
                     else
                     {
-                        PathRegistry.RecalculeRepertoire(uppersystemd, lowersystemd);
+                        PathRegistry.RecalculeRepertoire(repTravail, repSauvegarde);
                     }
                 }
                 else
@@ -2073,7 +2073,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
 				using (StreamReader fichierSource = new StreamReader(ficRPSS, Encoding.Default))
 				{
 					string ligneRpss = fichierSource.ReadLine();
-					ChaineNoFiness = ligneRpss.Substring(3, 9);
+					ChaineNoFiness = ligneRpss.Substring(Constants.FormatRPSS.numeroFinessPos, Constants.FormatRPSS.numeroFinessLng);
 
 					// MAJ Ini.
 					iniParam.Ecrit("PARAMETRE", "NOFINESS", ChaineNoFiness);
@@ -2234,7 +2234,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         /// <returns>Le resultat.</returns>
 		public static bool RechercherDifferences()
 		{
-			Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.RechercherDifferences, AppBootstrap.ConstantStrings.FifthSegment);
+			Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.RechercherDifferences, AppBootstrap.ConstantStrings.MessageGenerationComparaison);
 
 			if (!Differences.FichiersComparaison.Generer())
 				return false;
@@ -2242,14 +2242,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
 			if (!MedicamentArchiveChecks.VerifyMedicamentArchive())
 				return false;
 
-			Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.ImportFichiers, AppBootstrap.ConstantStrings.SixthSegment);
+			Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.ImportFichiers, AppBootstrap.ConstantStrings.MessageImportComparaison);
 			if (!Differences.ImportFichiers.Importer())
 				return false;
 
 			if (!MedicineFileImporter.TryImportMedicineFiles())
 				return false;
 
-            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.AnonymiserMedicaments, AppBootstrap.ConstantStrings.EighthSegment);
+            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.AnonymiserMedicaments, AppBootstrap.ConstantStrings.MessageComparaison);
 			if (!DatabaseSetup.DatabaseInitializer.SetUpDatabase())
 				return false;
 
@@ -2272,7 +2272,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         /// </summary>
         public static bool ReExportEtRapport ()
         {
-            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.AnonymiserRpss, AppBootstrap.ConstantStrings.NinthSegment);
+            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.AnonymiserRpss, AppBootstrap.ConstantStrings.MessageAnonymisation);
             if (!DatabaseSetup.DatabaseInitializer.InitializeDatabases())
                 return false;
 
@@ -2282,12 +2282,12 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
             if (!RpssModificationChecker.TryUpdateRpssThreshold())
                 return false;
 
-            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.Rapport, AppBootstrap.ConstantStrings.TwelfthSegment);
+            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.Rapport, AppBootstrap.ConstantStrings.MessageRapports);
             if (!Rapport.GenerationRapport.GenererRapportFinal())
                 return false;
 
             // Sauvegarde Paprica
-            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.Sauvegarde, AppBootstrap.ConstantStrings.EleventhSegment);
+            Suivi.Renseigne((int)AppBootstrap.EtapeMoteur.Sauvegarde, AppBootstrap.ConstantStrings.MessageSauvegarde);
             if (!Sauvegarde.CreerSauvegarde())
                 return false;
 
