@@ -25,9 +25,9 @@ internal class ExportStarter
 				}
 			}
 
-			Quatevia.Pmsi.LamdaHad.Metier.Epop.Export nouvelEXport = new Quatevia.Pmsi.LamdaHad.Metier.Epop.Export();
+			Quatevia.Pmsi.LamdaHad.Metier.Epop.Export nouvelExport = new Quatevia.Pmsi.LamdaHad.Metier.Epop.Export();
 			// exec de la création du nouvel export sans modif copie dans basket
-			if(!nouvelEXport.Creer())
+			if(!nouvelExport.Creer())
 				return false;
 		}
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 
-//OP_COMMUN_Donnees_OH - Add-Usings - Excepté DataSets
 using Quatevia.Pmsi.Commun;
 using Quatevia.Pmsi.Utils;
 using Quatevia.Pmsi.Exceptions;
@@ -28,7 +27,6 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         public static bool RecupFiness()
         {
             string ligne = string.Empty; 
-            string retval = string.Empty;
             StreamReader sr = null;
 
             try
@@ -45,8 +43,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                 sr = new StreamReader(fichier, Encoding.Default);
                 while ((ligne = sr.ReadLine()) != null)
                 {
-                    retval = DecodageFINESS(ligne, 1);
-                    Moteur.Finness5.Add(retval);
+                    Moteur.Finness5.Add(DecodageFINESS(ligne, 1));
                 }
                 return true;
             }

@@ -40,16 +40,16 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
     #region Public Method Renseigne
     public static void Renseigne(int noEtape, string titre)
     {
-      StreamWriter writerFichierMessageErreurs = null;
-      MainProgressBar.Value = Convert.ToInt32(noEtape);
+      StreamWriter writerFichierSuivi = null;
+      MainProgressBar.Value = noEtape;
       StatusLabel.Text = titre;
       Application.DoEvents();
       try
       {
-        writerFichierMessageErreurs = new StreamWriter(Fic.FichierSuivi, true, Encoding.Default);
-        string _ligneEcrire = "Etape n°" + Convert.ToInt32(noEtape) + " - " + titre + " - En " + ((Environment.TickCount / 1000 - Moteur.EntierTempsCalcule) / 60);
+        writerFichierSuivi = new StreamWriter(Fic.FichierSuivi, true, Encoding.Default);
+        string _ligneEcrire = "Etape n°" + noEtape + " - " + titre + " - En " + ((Environment.TickCount / 1000 - Moteur.EntierTempsCalcule) / 60);
         Moteur.EntierTempsCalcule = Environment.TickCount / 1000;
-        writerFichierMessageErreurs.WriteLine(_ligneEcrire);
+        writerFichierSuivi.WriteLine(_ligneEcrire);
       }
       catch (Exception _exp)
       {
@@ -57,9 +57,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
       }
       finally
       {
-        if (writerFichierMessageErreurs != null)
+        if (writerFichierSuivi != null)
         {
-          writerFichierMessageErreurs.Close();
+          writerFichierSuivi.Close();
         }
       }
     }

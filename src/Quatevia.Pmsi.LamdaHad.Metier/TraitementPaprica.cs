@@ -19,13 +19,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         {
             try
             {
-                Process Process1 = new Process();
+                Process process = new Process();
                 ProcessStartInfo info = new ProcessStartInfo(Moteur.CheminPaprica + Constants.App.nomFichierExecutablePaprica);
 
-                Process1.StartInfo = info;
-                Process1.Start();
-                Process1.WaitForExit();
-                Process1.Close();
+                process.StartInfo = info;
+                process.Start();
+                process.WaitForExit();
+                process.Close();
                 return true;
             }
             catch (Exception e)
@@ -44,16 +44,16 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
         public static bool RecupSauvegarde()
         {
             FileInfo fi = null;
-            String nomFiness = String.Empty;
+            String filtreSauvegardes = String.Empty;
             List<string> fichiers = new List<string>();
 
             try
             {
                 Moteur.BoolSauvegarde = false;
-                nomFiness = @"*.sau.*.*.bdd";
+                filtreSauvegardes = @"*.sau.*.*.bdd";
 
                 //Récupération des noms de sauvegarde avec l'extension ".bdd"
-                fichiers.AddRange(System.IO.Directory.GetFiles(Moteur.CheminSauvegarde, nomFiness));
+                fichiers.AddRange(System.IO.Directory.GetFiles(Moteur.CheminSauvegarde, filtreSauvegardes));
 
                 //Détermination de la sauvegarde la plus récente
                 FileInfo fichInfoTemp = null;

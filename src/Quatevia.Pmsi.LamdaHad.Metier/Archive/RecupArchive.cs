@@ -121,8 +121,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
             {
             Moteur.ChaineNomFichierSauvegardeRecherche = RechercheNomArchive(
                                                 Moteur.ChaineNoFiness,
-                                                Convert.ToString(PathRegistry.repDeploiementIn),
-                                                Convert.ToString(PathRegistry.repDeploiementOut),
+                                                PathRegistry.repDeploiementIn,
+                                                PathRegistry.repDeploiementOut,
                                                 Moteur.ChaineSignatureArchiveEpmsiRecherche,
                                                 Moteur.DossierSauvegardeRecherche);
             }
@@ -166,14 +166,14 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
         }
 
         private static string RechercheNomArchive(
-                        string sneiness,
+                        string sFiness,
                         string sifinastname,
                         string sofinastname,
                         string sSignatureArchiveEpmsiRecherche,
                         string sRepertoireRechercheSauvegarde)
         {
             //Ajout d'une variable pour le finess
-            string finessTrait = sneiness +
+            string finessTrait = sFiness +
                                  "." + sifinastname +
                                  "." + sofinastname +
                                  ".";
@@ -184,13 +184,13 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Archive
             }
             else
             {
-                string[] arrSofinast = Directory.GetFiles(sRepertoireRechercheSauvegarde, finessTrait + "*" + Moteur.ChaineNomRepertoireEntreeIteration + ".zip");
-                if (arrSofinast.Length == 0)
+                string[] archivesEntree = Directory.GetFiles(sRepertoireRechercheSauvegarde, finessTrait + "*" + Moteur.ChaineNomRepertoireEntreeIteration + ".zip");
+                if (archivesEntree.Length == 0)
                 {
                     throw new RepertoireVideException("Aucune archive PEMSI trouvé dans le dossier de sauvegarde " + sRepertoireRechercheSauvegarde);
                 }
                 else
-                    return RecupNomArchive(arrSofinast, sSignatureArchiveEpmsiRecherche);
+                    return RecupNomArchive(archivesEntree, sSignatureArchiveEpmsiRecherche);
             }
         }
 

@@ -70,8 +70,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
 
                 if (fileTab.Length != 0)
                 {
-                    for (int i2Tmp = 0; i2Tmp < fileTab.Length; i2Tmp++)
-                        this.AjoutExport(fileTab[i2Tmp]);
+                    for (int i = 0; i < fileTab.Length; i++)
+                        this.AjoutExport(fileTab[i]);
                 }
                 return true;
             }
@@ -189,8 +189,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Epop
                 string[] fileinTab = System.IO.Directory.GetFiles(PathRegistry.BackupInPath);
                 string[] fileoutTab = System.IO.Directory.GetFiles(PathRegistry.SauvOut);
 
-                lFichier.AddRange((System.Collections.ICollection)fileinTab);
-                lFichier.AddRange((System.Collections.ICollection)fileoutTab);
+                lFichier.AddRange(fileinTab);
+                lFichier.AddRange(fileoutTab);
 
                 if (!System.IO.Directory.Exists(lNewRep))
                     System.IO.Directory.CreateDirectory(lNewRep);

@@ -21,8 +21,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 	{
 		public static void Suppr(string sFic)
 		{
-			FileInfo fileInfo = default(FileInfo);
-			fileInfo = new FileInfo(sFic);
+			FileInfo fileInfo = new FileInfo(sFic);
 			try
 			{
 				if (fileInfo.Exists)
@@ -37,8 +36,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 
 		public static void SupprExtensions(string sFic)
 		{
-			FileInfo fileInfo = default(FileInfo);
-			fileInfo = new FileInfo(sFic);
+			FileInfo fileInfo = new FileInfo(sFic);
 			try
 			{
 				if (fileInfo.Exists)
@@ -53,10 +51,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 
 		public static void SupprDoss(string sDir)
 		{
-			DirectoryInfo directoryInfo = default(DirectoryInfo);
-			FileInfo[] files = default(FileInfo[]);
-			directoryInfo = new DirectoryInfo(sDir);
-			files = directoryInfo.GetFiles();
+			DirectoryInfo directoryInfo = new DirectoryInfo(sDir);
+			FileInfo[] files = directoryInfo.GetFiles();
 			try
 			{
 				for (int i = 0; i < files.Length; i++)
@@ -142,11 +138,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 			}
 			catch (Exception ex)
 			{
-				string text = string.Empty;
-				text += "Les autorisations d'administration peuvent ne pas être suffisantes pour créer les fichiers de sortie.";
-				text += "Lancer le traitement soit avec un utilisateur possédant les droits Administrateurs soit par \"Lancer en tant qu'Administrateur\"";
-				text = text + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text, "Alerte", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Empty;
+				message += "Les autorisations d'administration peuvent ne pas être suffisantes pour créer les fichiers de sortie.";
+				message += "Lancer le traitement soit avec un utilisateur possédant les droits Administrateurs soit par \"Lancer en tant qu'Administrateur\"";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Alerte", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 		}
@@ -161,11 +157,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 			}
 			catch (Exception ex)
 			{
-				string text = string.Empty;
-				text += "Impossible de récupérer la période en cours pour LAMDA-HAD V2.";
-				text += "Lancer à nouveau LAMDA-HAD.";
-				text = text + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text, "Getion Période", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Empty;
+				message += "Impossible de récupérer la période en cours pour LAMDA-HAD V2.";
+				message += "Lancer à nouveau LAMDA-HAD.";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Getion Période", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 		}
@@ -182,10 +178,10 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 			}
 			catch (Exception ex)
 			{
-				string text = string.Empty;
-				text = text + Environment.NewLine + Environment.NewLine;
-				text += ex.Message;
-				MessageBox.Show(text, "Compression de fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Empty;
+				message = message + Environment.NewLine + Environment.NewLine;
+				message += ex.Message;
+				MessageBox.Show(message, "Compression de fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 		}
@@ -202,10 +198,10 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 			}
 			catch (Exception ex)
 			{
-				string text = string.Empty;
-				text = text + Environment.NewLine + Environment.NewLine;
-				text += ex.Message;
-				MessageBox.Show(text, "Décompression de fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Empty;
+				message = message + Environment.NewLine + Environment.NewLine;
+				message += ex.Message;
+				MessageBox.Show(message, "Décompression de fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 		}
@@ -214,22 +210,22 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Utilite
 		{
 			try
 			{
-				string text = PathRegistry.Demarrage + "Data\\BDD_PAPRICA.accdb";
-				string text2 = PathRegistry.SystemFolder + "BDD_PAPRICA.accdb";
-				if (!File.Exists(text2))
+				string fichierBaseSource = PathRegistry.Demarrage + "Data\\BDD_PAPRICA.accdb";
+				string fichierBasePaprica = PathRegistry.SystemFolder + "BDD_PAPRICA.accdb";
+				if (!File.Exists(fichierBasePaprica))
 				{
-					File.Copy(text, text2);
+					File.Copy(fichierBaseSource, fichierBasePaprica);
 				}
-				Moteur.ChaineConnexionBaseAccess = "Provider=Microsoft.ACE.OLEDB.12.0;" + text2;
+				Moteur.ChaineConnexionBaseAccess = "Provider=Microsoft.ACE.OLEDB.12.0;" + fichierBasePaprica;
 				return true;
 			}
 			catch (Exception ex)
 			{
-				string text3 = string.Empty;
-				text3 += "Impossible de récupérer le fichier de la base PAPRICA.";
-				text3 += "Le logiciel va s'arrêter.";
-				text3 = text3 + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text3, "Prépartation des fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Empty;
+				message += "Impossible de récupérer le fichier de la base PAPRICA.";
+				message += "Le logiciel va s'arrêter.";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Prépartation des fichiers", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
 		}

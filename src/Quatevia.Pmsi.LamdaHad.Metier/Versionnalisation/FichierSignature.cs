@@ -43,7 +43,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Versionnalisation
         if (File.Exists(FichierEpmsi))
         {
           // Chaîne du fichier MANIFEST et du fichier SIGNATURE
-          string fichierEpmsi = PathRegistry.WorkspaceFolder + "EPMSIInfo_Epmsi\\MANIFEST.MF";
+          string fichierMnf = PathRegistry.WorkspaceFolder + "EPMSIInfo_Epmsi\\MANIFEST.MF";
           string fichierSgn = PathRegistry.WorkspaceFolder + "EPMSIInfo_Epmsi\\SIGNATURE.SGN";
 
           // Chaîne de la partie Data du fichier Signature
@@ -66,7 +66,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Versionnalisation
 
           // En cas de problème dans le dezippage des fichiers
           // Signature et manifeste spécificité de lamdaHad
-          if (!File.Exists(fichierEpmsi) || !File.Exists(fichierSgn))
+          if (!File.Exists(fichierMnf) || !File.Exists(fichierSgn))
           {
             string mess = "Les fichiers de signature sont introuvables";
             mess += "\r\n Le fichier epmsi est peut-être corrompu";
@@ -78,7 +78,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Versionnalisation
           else
           {
             // Vérifie l'intégrité de la signature du fichier
-            downloadOk = VerifieIntegrite(fichierSgn, fichierEpmsi);
+            downloadOk = VerifieIntegrite(fichierSgn, fichierMnf);
 
             if (!downloadOk)
             {

@@ -85,15 +85,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Versionnalisation
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
             try
             {
-                bool fichierMonoRUMExiste = false;
+                bool fichierSignatureExiste = false;
                 string nomFichierSignature;
 
                 nomFichierSignature = Moteur.ChaineNoFiness + " Signature.zip";
 
                 if (File.Exists(PathRegistry.Sign + "\\signature.zip"))
-                    fichierMonoRUMExiste = true;
+                    fichierSignatureExiste = true;
 
-                if (fichierMonoRUMExiste)
+                if (fichierSignatureExiste)
                 {
                     folderBrowserDialog1.Description = "Veuillez sélectionner le répertoire de sauvegarde du fichier de signature.";
                     if (folderBrowserDialog1.ShowDialog(Moteur.FenetreEnCours) != DialogResult.Cancel)
