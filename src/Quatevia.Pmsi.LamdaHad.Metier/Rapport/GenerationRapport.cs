@@ -41,7 +41,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
         private static bool GenererRpssNouveaux()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -50,10 +50,10 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(60816) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(60844);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(60918);
                 dr = s.ExecuteReader();
 
@@ -98,8 +98,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
 
 
@@ -109,7 +109,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
         public static bool GenererRpssAnnuleRemplace()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -118,11 +118,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(61624) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(61652);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
 
                 if (Accumulator.NbRpssModifies > 0)
                 {
@@ -160,8 +160,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
 
         }
@@ -169,7 +169,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
         public static bool GenererRpssModifies()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -177,9 +177,9 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             try
             {
                 string chaineConnexion = StringTable.GetString(62476) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(62504);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
+                s = connexion.CreateCommand();
                 if (Accumulator.NbRpssModifies > 0)
                 {
                     s.CommandText = StringTable.GetString(62578);
@@ -216,8 +216,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
 
         }
@@ -225,7 +225,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
         private static bool GenererRpssSupprimes()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -234,11 +234,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(63276) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(63304);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(63378);
                 dr = s.ExecuteReader();
 
@@ -285,15 +285,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
         public static bool GenererAnoModifies()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -302,11 +302,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(64092) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(64120);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
 
                 if (Accumulator.NbAnoModifies > 0)
                 {
@@ -341,8 +341,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
 
         }
@@ -350,7 +350,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
 
         private static bool GenererMedNouveaux()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -359,11 +359,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(64622) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(64650);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(64724);
 
                 dr = s.ExecuteReader();
@@ -410,15 +410,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
         private static bool GenererMedModifies()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -427,11 +427,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             {
 
                 string chaineConnexion = StringTable.GetString(65450) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(65478);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(65552);
 
                 dr = s.ExecuteReader();
@@ -479,15 +479,15 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
         private static bool GenererMedSupprimes()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s = null;
             SQLiteDataReader dr = null;
             StreamWriter oLog = null;
@@ -495,11 +495,11 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             try
             {
                 string chaineConnexion = StringTable.GetString(66278) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(66306);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(66380);
 
                 dr = s.ExecuteReader();
@@ -546,25 +546,25 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
                 if (oLog != null)
                     oLog.Close();
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
         public static bool CountNbRpssArchive()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s;
 
             try
             {
 
                 string chaineConnexion = StringTable.GetString(67114) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(67142);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(67216);
 
                 Accumulator.NbRpssArchive = 0;
@@ -583,25 +583,25 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             finally
             {
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 
         public static bool CountNbRpssInterface()
         {
-            SQLiteConnection oEPMSIasDonneasPMSI = null;
+            SQLiteConnection connexion = null;
             SQLiteCommand s;
 
             try
             {
 
                 string chaineConnexion = StringTable.GetString(67584) + Donnees.paramSQLite.baseSQLite + StringTable.GetString(67612);
-                oEPMSIasDonneasPMSI = new SQLiteConnection(chaineConnexion);
-                oEPMSIasDonneasPMSI.Open();
+                connexion = new SQLiteConnection(chaineConnexion);
+                connexion.Open();
 
-                s = oEPMSIasDonneasPMSI.CreateCommand();
+                s = connexion.CreateCommand();
                 s.CommandText = StringTable.GetString(67686);
 
                 Accumulator.NbRpssInterface = 0;
@@ -622,8 +622,8 @@ namespace Quatevia.Pmsi.LamdaHad.Metier.Rapport
             finally
             {
 
-                if (oEPMSIasDonneasPMSI != null)
-                    oEPMSIasDonneasPMSI.Close();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
