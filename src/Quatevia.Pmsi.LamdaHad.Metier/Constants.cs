@@ -622,7 +622,7 @@ namespace Quatevia.Pmsi.LamdaHad.Metier
                 public const int NbSejImpl = 30;
             }
 
-            public class StatusPositions
+            public class StaPositions
             {
                 public const int numFiness = 0;
                 public const int numSeqSej = 9;
